@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+using ALSAVIA.WinFormUI;
+
+namespace InsuranceHelper
+{
+    public partial class About : ALSAVIA.WinFormUI.ZForm
+    {
+        public About(string version)
+        {
+            InitializeComponent();
+
+            // Replaces the designer's placeholder version text with the caller's value.
+            this.label4.Text = version;
+        }
+    }
+}
