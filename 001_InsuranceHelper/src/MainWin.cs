@@ -1,0 +1,93 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace InsuranceHelper
+{
+    /// <summary>
+    /// 主窗口：承载保险公司网站，并打开各个功能窗口。
+    /// </summary>
+    public class MainWin : Form
+    {
+        public MainWin()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.toolBar = new System.Windows.Forms.FlowLayoutPanel();
+            this.btnCompany = new System.Windows.Forms.Button();
+            this.btnSelect = new System.Windows.Forms.Button();
+            this.btnCache = new System.Windows.Forms.Button();
+            this.btnAccount = new System.Windows.Forms.Button();
+            this.btnHelp = new System.Windows.Forms.Button();
+            this.btnAbout = new System.Windows.Forms.Button();
+            this.lbCompany = new System.Windows.Forms.Label();
+            this.browserPanel = new System.Windows.Forms.Panel();
+            this.toolBar.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // toolBar
+            // 
+            this.toolBar.Controls.AddRange(new Control[] { this.btnCompany, this.btnSelect, this.btnCache, this.btnAccount, this.btnHelp, this.btnAbout, this.lbCompany });
+            this.toolBar.Dock = System.Windows.Forms.DockStyle.Top;
+            this.toolBar.Height = 34;
+            this.toolBar.Name = "toolBar";
+            // 
+            // buttons
+            // 
+            this.btnCompany.Text = "切换公司";
+            this.btnCompany.Name = "btnCompany";
+            this.btnSelect.Text = "查询";
+            this.btnSelect.Name = "btnSelect";
+            this.btnCache.Text = "缓存上传";
+            this.btnCache.Name = "btnCache";
+            this.btnAccount.Text = "账号管理";
+            this.btnAccount.Name = "btnAccount";
+            this.btnHelp.Text = "帮助";
+            this.btnHelp.Name = "btnHelp";
+            this.btnAbout.Text = "关于";
+            this.btnAbout.Name = "btnAbout";
+            foreach (Button b in new[] { btnCompany, btnSelect, btnCache, btnAccount, btnHelp, btnAbout })
+            {
+                b.Size = new System.Drawing.Size(80, 26);
+                b.Enabled = false;
+            }
+            // 
+            // lbCompany
+            // 
+            this.lbCompany.AutoSize = true;
+            this.lbCompany.Name = "lbCompany";
+            this.lbCompany.Padding = new System.Windows.Forms.Padding(0, 6, 0, 0);
+            this.lbCompany.Text = "未选择保险公司";
+            // 
+            // browserPanel
+            // 
+            this.browserPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.browserPanel.Name = "browserPanel";
+            // 
+            // MainWin
+            // 
+            this.ClientSize = new System.Drawing.Size(1024, 700);
+            this.Controls.Add(this.browserPanel);
+            this.Controls.Add(this.toolBar);
+            this.Name = "MainWin";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "保险应用服务平台";
+            this.toolBar.ResumeLayout(false);
+            this.toolBar.PerformLayout();
+            this.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.FlowLayoutPanel toolBar;
+        public System.Windows.Forms.Button btnCompany;
+        public System.Windows.Forms.Button btnSelect;
+        public System.Windows.Forms.Button btnCache;
+        public System.Windows.Forms.Button btnAccount;
+        public System.Windows.Forms.Button btnHelp;
+        public System.Windows.Forms.Button btnAbout;
+        public System.Windows.Forms.Label lbCompany;
+        private System.Windows.Forms.Panel browserPanel;
+    }
+}
