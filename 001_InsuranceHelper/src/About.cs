@@ -1,9 +1,9 @@
 using System.Windows.Forms;
-using ALSAVIA.WinFormUI;
+using ZXCL.WinFormUI;
 
 namespace InsuranceHelper
 {
-    public partial class About : ALSAVIA.WinFormUI.ZForm
+    public partial class About : ZXCL.WinFormUI.ZForm
     {
         public About(string version)
         {

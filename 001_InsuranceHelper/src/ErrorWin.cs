@@ -1,8 +1,4 @@
 using HtmlAgilityPack;
-using InsuranceHelper.API;
-using InsuranceHelper.API.Upload;
-using InsuranceHelper.API.Validate;
-using InsuranceHelper.Excel;
 using InsuranceHelper.Util;
 using System;
 using System.Data;

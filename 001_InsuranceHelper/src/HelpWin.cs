@@ -1,98 +1,198 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using ZXCL.WinFormUI;
 
 namespace InsuranceHelper
 {
-    partial class HelpWin
+    public partial class HelpWin : ZForm
     {
-        /// <summary>
-        /// 必需的设计器变量。
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        /// <summary>
-        /// 清理所有正在使用的资源。
-        /// </summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        protected override void Dispose(bool disposing)
+        public HelpWin()
         {
-            // Components are released only on explicit disposal, not from the finalizer.
-            if (disposing && (components != null))
+            InitializeComponent();
+        }
+
+        private void HelpWin_Load(object sender, EventArgs e)
+        {
+            // Content is filled on Load rather than in the constructor, so it reflects the insurer
+            // selected at the moment the window is shown.
+            onProcessCompanyUI();
+        }
+
+        private void onProcessCompanyUI()
+        {
+            string code = string.Empty;
+            if (MyApplication.CurInsCompInfo != null)
             {
-                components.Dispose();
+                code = MyApplication.CurInsCompInfo.ClientCode;
             }
-            // Always chain to the base so the form's window resources are freed.
-            base.Dispose(disposing);
+            else
+            {
+                // The prompt stays visible because the empty code causes an early return below.
+                rtbHelpText.Text = "请点击\"切换公司\"按钮, 选择保险公司, 以进入系统!";
+            }
+            // A null or empty client code leaves the default or prompt text in place.
+            if (code == null || code.Length <= 0)
+            {
+                return;
+            }
+            string name = string.Empty;
+            // This code only picks the title. The help file is looked up by the raw code, so
+            // unknown codes still get a file lookup, with the generic title.
+            switch (code)
+            {
+                case "zbtf":
+                    name = "中保天府使用帮助";
+                    break;
+                case "gsc":
+                    name = "国寿财使用帮助";
+                    break;
+                case "ht":
+                    name = "华泰使用帮助";
+                    break;
+                case "yd":
+                    name = "英大使用帮助";
+                    break;
+                case "ya":
+                    name = "永安使用帮助";
+                    break;
+                case "dd":
+                    name = "大地使用帮助";
+                    break;
+                case "zy":
+                    name = "中银使用帮助";
+                    break;
+                case "zj":
+                    name = "紫金使用帮助";
+                    break;
+                case "zhlh":
+                    name = "中华联合使用帮助";
+                    break;
+                case "yc":
+                    name = "永诚使用帮助";
+                    break;
+                case "jt":
+                    name = "锦泰使用帮助";
+                    break;
+                case "ha":
+                    name = "华安使用帮助";
+                    break;
+                case "astp":
+                    name = "安盛天平使用帮助";
+                    break;
+                case "tp":
+                    name = "太平使用帮助";
+                    break;
+                case "pa":
+                    name = "平安使用帮助";
+                    break;
+                case "tpy":
+                    name = "太平洋保险使用帮助";
+                    break;
+                case "hndd":
+                    name = "海南大地保险使用帮助";
+                    break;
+                case "ma":
+                    name = "民安财险使用帮助";
+                    break;
+                case "yg":
+                    name = "阳光保险使用帮助";
+                    break;
+                case "xyg":
+                    name = "新阳光保险使用帮助";
+                    break;
+                default:
+                    name = "使用帮助";
+                    break;
+            }
+            this.onUpdateHelpUI(code, name);
         }
 
-        #region 组件设计器生成的代码
-
         /// <summary>
-        /// 设计器支持所需的方法 - 不要
-        /// 使用代码编辑器修改此方法的内容。
+        /// If no file is found, the text box is set to an empty string, replacing the designer's
+        /// placeholder.
         /// </summary>
-        private void InitializeComponent()
+        private void onUpdateHelpUI(String code, String name)
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HelpWin));
-            this.lbCompanyName = new System.Windows.Forms.Label();
-            this.rtbHelpText = new System.Windows.Forms.RichTextBox();
-            this.SuspendLayout();
-            // 
-            // lbCompanyName
-            // 
-            this.lbCompanyName.AutoSize = true;
-            this.lbCompanyName.Location = new System.Drawing.Point(7, 39);
-            this.lbCompanyName.Name = "lbCompanyName";
-            this.lbCompanyName.Size = new System.Drawing.Size(53, 12);
-            this.lbCompanyName.TabIndex = 0;
-            this.lbCompanyName.Text = "使用说明";
-            // 
-            // rtbHelpText
-            // 
-            this.rtbHelpText.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-            | System.Windows.Forms.AnchorStyles.Left) 
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.rtbHelpText.BackColor = System.Drawing.Color.White;
-            this.rtbHelpText.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.rtbHelpText.Location = new System.Drawing.Point(8, 57);
-            this.rtbHelpText.Name = "rtbHelpText";
-            this.rtbHelpText.ReadOnly = true;
-            this.rtbHelpText.Size = new System.Drawing.Size(457, 280);
-            this.rtbHelpText.TabIndex = 0;
-            this.rtbHelpText.Text = "还没有帮助文档，请联系开发人员添加相应保险公司帮助文档";
-            // 
-            // HelpWin
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(480, 350);
-            this.Controls.Add(this.rtbHelpText);
-            this.Controls.Add(this.lbCompanyName);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "HelpWin";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "使用帮助";
-            this.Load += new System.EventHandler(this.HelpWin_Load);
-            this.ResumeLayout(false);
-            this.PerformLayout();
-
+            lbCompanyName.Text = name;
+            string text = this.getHelpText(code);
+            rtbHelpText.Text = text;
+            string caozuon = "温馨提示";
+            // Everything from the first tip marker to the end of the text is shown in red at size
+            // 11.
+            if (text.Contains(caozuon))
+            {
+                int first = text.IndexOf(caozuon);
+                rtbHelpText.Select(first, text.Length);
+                rtbHelpText.SelectionColor = Color.Red;
+                rtbHelpText.SelectionFont = new Font(rtbHelpText.Font.FontFamily, 11, FontStyle.Bold);
+                // Moving the caret to the end clears the selection, so the highlight is not shown
+                // as selected text.
+                rtbHelpText.Select(text.Length, text.Length);
+            }
         }
 
-        #endregion
+        //获取多个查询条件在字符串中所在位置
+        public System.Collections.ArrayList getIndexArray(string inputStr, string findStr)
+        {
+            // Returns the start index of each occurrence of findStr, with no overlaps. For
+            // example, "aaaa" searched for "aa" gives 0 and 2.
+            System.Collections.ArrayList resultIndexArray = new System.Collections.ArrayList();
+            int indexFlag = 0;
+            while (indexFlag < inputStr.Length)
+            {
+                int tmpIndex = inputStr.IndexOf(findStr, indexFlag);
+                if (tmpIndex < 0)
+                {
+                    break;
+                }
+                else
+                {
+                    resultIndexArray.Add(tmpIndex);
+                }
+                indexFlag = tmpIndex + findStr.Length;
+            }
+            return resultIndexArray;
+        }
 
-        /// <summary>
-        /// The label shows the insurer's help title, and the read-only box shows the help text.
-        /// Both are filled during Load.
-        /// </summary>
-        private System.Windows.Forms.Label lbCompanyName;
-        private System.Windows.Forms.RichTextBox rtbHelpText;
+        private string getHelpText(string code)
+        {
+            try
+            {
+                // Help files live in a help folder beside the DLL and are named by client code,
+                // for example help\tpy.txt.
+                string fileFullPath = InsuranceHelper.Util.Path.GetDllPath() + "\\help\\" + code + ".txt";
+                StreamReader sr = null;
+                // GB2312 is the fallback encoding. Passing true lets a byte order mark in the file
+                // override it.
+                Encoding encoding = Encoding.GetEncoding("GB2312");
+                if (!File.Exists(fileFullPath))
+                {
+                    Console.WriteLine("帮助文件：" + fileFullPath + "不存在！");
+                    return string.Empty;
+                }
+                sr = new StreamReader(fileFullPath, encoding, true);
+                StringBuilder text = new StringBuilder();
+                String line = sr.ReadLine();
+                while (line != null)
+                {
+                    // Lines are rejoined with \n only, which keeps character indexes consistent
+                    // with the RichTextBox text used for highlighting.
+                    text.Append(line).Append("\n");
+                    line = sr.ReadLine();
+                }
+                sr.Close();
+                return text.ToString();
+            }
+            catch (Exception ex)
+            {
+                // Read errors are logged to the console, and the method returns empty text instead
+                // of throwing out of Load.
+                Console.WriteLine(ex.StackTrace);
+            }
+            return string.Empty;
+        }
     }
 }

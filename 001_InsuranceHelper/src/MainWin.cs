@@ -12,6 +12,10 @@ namespace InsuranceHelper
         public MainWin()
         {
             InitializeComponent();
+            this.Icon = MyApplication.MyIcon;
+            btnHelp.Click += (s, e) => new HelpWin().ShowDialog(this);
+            btnAbout.Click += (s, e) => new About(Application.ProductVersion).ShowDialog(this);
+            btnHelp.Enabled = btnAbout.Enabled = true;
         }
 
         private void InitializeComponent()

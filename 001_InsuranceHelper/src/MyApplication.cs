@@ -48,6 +48,7 @@ namespace InsuranceHelper
                 IsTest = s["IsTest"] == "true"
             };
             isNewWorkbench = s["isNewWorkbench"] == "true";
+            MyIcon = (Icon)new System.ComponentModel.ComponentResourceManager(typeof(About)).GetObject("$this.Icon");
         }
     }
 }

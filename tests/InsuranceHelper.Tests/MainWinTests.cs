@@ -2,6 +2,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace InsuranceHelper.Tests
 {
     public class MainWinTests

@@ -1,0 +1,53 @@
+// Stand-in for the UI library ZXCL.WinFormUI (no registry serves it): plain Windows Forms
+// controls with the members that the project's forms set.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ZXCL.WinFormUI
+{
+    public class ZButton : Button
+    {
+        public Color BackColorHover { get; set; }
+        public Color BackColorMouseDown { get; set; }
+        public Color BorderColorFocus { get; set; }
+        public Color BorderColorNormal { get; set; }
+        public int Radius { get; set; }
+        public Color BackColorNormal
+        {
+            get { return BackColor; }
+            set { BackColor = value; }
+        }
+    }
+
+    public class ZComboBox : ComboBox
+    {
+        public void ShowDropDown()
+        {
+            if (IsHandleCreated && Visible) DroppedDown = true;
+        }
+    }
+
+    public class ZListBox : ListBox
+    {
+        public Size ImageSize { get; set; }
+        public Font RemarksFont { get; set; }
+        public Font TextFont { get; set; }
+    }
+
+    public class ZCheckBox : CheckBox
+    {
+        public bool ShowInnerBox { get; set; }
+    }
+
+    /// <summary>A half-transparent layer laid over a form while it waits.</summary>
+    public class OpaqueLayer : Control
+    {
+        public OpaqueLayer(int alpha, bool showLoadingImage)
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            BackColor = Color.FromArgb(Math.Max(0, Math.Min(255, alpha * 255 / 100)), Color.White);
+            Text = showLoadingImage ? "加载中..." : "";
+        }
+    }
+}
