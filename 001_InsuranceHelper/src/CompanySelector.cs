@@ -382,8 +382,8 @@ namespace InsuranceHelper
                 // asking.
                 if (!string.IsNullOrEmpty(urlid.ToString()))
                 {
-                    var idQuery = details
-                        .Select((d, i) => new { indexer = i, id = d.id, urlName = d.urlName })
+                    var idQuery = results
+                        .Select((d, i) => new { indexer = i, id = d.comp.id, urlName = d.comp.urlName })
                         .Where(w => w.id.ToString() == urlid.ToString()
                             && w.urlName == urlname.ToString());
 

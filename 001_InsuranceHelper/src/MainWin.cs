@@ -15,7 +15,32 @@ namespace InsuranceHelper
             this.Icon = MyApplication.MyIcon;
             btnHelp.Click += (s, e) => new HelpWin().ShowDialog(this);
             btnAbout.Click += (s, e) => new About(Application.ProductVersion).ShowDialog(this);
-            btnHelp.Enabled = btnAbout.Enabled = true;
+            btnCompany.Click += (s, e) => ChangeCompany();
+            btnAccount.Click += (s, e) => new AccountMng("update").Show(this);
+            btnHelp.Enabled = btnAbout.Enabled = btnCompany.Enabled = true;
+        }
+
+        /// <summary>
+        /// 切换公司：the agent picks the insurer, channel and address, then the account when the
+        /// address has several and none is remembered.
+        /// </summary>
+        private void ChangeCompany()
+        {
+            var selector = new CompanySelector(MyApplication.UserInfo.manId.ToString(), MyApplication.CustomizeInfo.CompCode, MyApplication.CustomizeInfo.ServerUrl);
+            if (selector.ShowDialog(this) != DialogResult.OK || selector.InsCompInfo == null) return;
+            Database.InsCompInfo info = selector.InsCompInfo;
+            MyApplication.CurInsCompInfo = info;
+            CompanyConfig.Instance.UpdateConfig(MyApplication.CustomizeInfo, info);
+            string remembered = new DefaultConfig(MyApplication.UserInfo.manNo).GetDefaultAccountId(info.UrlId);
+            Database.AccountInfo account = info.UserPwdList.Find(a => a.AccountID == remembered);
+            if (account == null && info.UserPwdList.Count > 1)
+            {
+                var mng = new AccountMng("select");
+                if (mng.ShowDialog(this) == DialogResult.OK) account = mng.AccountInfo;
+            }
+            info.AccountInfo = account;
+            lbCompany.Text = info.CompName + " - " + info.ChannelName + (info.AccountInfo != null ? " - " + info.AccountInfo.AccountName : "");
+            btnAccount.Enabled = true;
         }
 
         private void InitializeComponent()

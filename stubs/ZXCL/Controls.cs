@@ -33,6 +33,19 @@ namespace ZXCL.WinFormUI
         public Size ImageSize { get; set; }
         public Font RemarksFont { get; set; }
         public Font TextFont { get; set; }
+
+        protected override void OnMeasureItem(MeasureItemEventArgs e)
+        {
+            e.ItemHeight = ItemHeight;
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0 && e.Index < Items.Count)
+                TextRenderer.DrawText(e.Graphics, Items[e.Index].ToString(), TextFont ?? e.Font, e.Bounds, e.ForeColor, TextFormatFlags.VerticalCenter);
+            e.DrawFocusRectangle();
+        }
     }
 
     public class ZCheckBox : CheckBox

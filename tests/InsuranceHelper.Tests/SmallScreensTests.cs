@@ -12,46 +12,6 @@ namespace InsuranceHelper.Tests
 {
     public class SmallScreensTests
     {
-        internal static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
-        internal static void Invoke(object target, string method, params object[] args)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-        }
-
-        /// <summary>Answers the next file dialog that opens with the given path.</summary>
-        internal static Timer AnswerFileDialog(string path)
-        {
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    var all = All(f).ToList();
-                    var box = all.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                    var ok = all.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Save") || b.Text.Contains("保存"));
-                    if (box == null || ok == null) continue;
-                    timer.Stop();
-                    box.Text = path;
-                    ok.PerformClick();
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> All(Control c)
-        {
-            foreach (Control x in c.Controls)
-            {
-                yield return x;
-                foreach (var y in All(x)) yield return y;
-            }
-        }
-
         [Fact]
         public void HelpWin_ShowsTheHelpFileOfTheInsurerOrThePrompt()
         {
@@ -65,9 +25,9 @@ namespace InsuranceHelper.Tests
                 using (var win = new HelpWin())
                 {
                     win.Show();
-                    var text = Find<RichTextBox>(win, "rtbHelpText");
+                    var text = UI.Find<RichTextBox>(win, "rtbHelpText");
                     Assert.Equal("第一步 查询\n温馨提示 先登录\n", text.Text);
-                    Assert.Equal("永安使用帮助", Find<Label>(win, "lbCompanyName").Text);
+                    Assert.Equal("永安使用帮助", UI.Find<Label>(win, "lbCompanyName").Text);
                     text.Select(text.Text.IndexOf("温馨提示"), 1);
                     Assert.True(text.SelectionFont.Bold);
                     Assert.Equal(11, text.SelectionFont.Size);
@@ -76,7 +36,7 @@ namespace InsuranceHelper.Tests
                 using (var win = new HelpWin())
                 {
                     win.Show();
-                    Assert.Contains("切换公司", Find<RichTextBox>(win, "rtbHelpText").Text);
+                    Assert.Contains("切换公司", UI.Find<RichTextBox>(win, "rtbHelpText").Text);
                 }
             }
             finally { MyApplication.CurInsCompInfo = saved; }
@@ -90,9 +50,9 @@ namespace InsuranceHelper.Tests
             using (var win = new ErrorWin("上传失败: 超时") { Data = "session-data", CompanyName = "永安", HD_Close = () => closed = true })
             {
                 win.Show();
-                using (AnswerFileDialog(file))
+                using (UI.AnswerFileDialog(file))
                 {
-                    try { Invoke(win, "lbSaveError_LinkClicked", null, null); }
+                    try { UI.Invoke(win, "lbSaveError_LinkClicked", null, null); }
                     catch (TargetInvocationException e) when (e.InnerException is System.ComponentModel.Win32Exception) { }
                 }
                 string report = File.ReadAllText(file, Encoding.UTF8);
@@ -113,10 +73,10 @@ namespace InsuranceHelper.Tests
                 using (var win = new BrowserSelect())
                 {
                     win.Show();
-                    var combo = Find<ZXCL.WinFormUI.ZComboBox>(win, "zComboBox1");
+                    var combo = UI.Find<ZXCL.WinFormUI.ZComboBox>(win, "zComboBox1");
                     var item = combo.Items.Cast<ComboxItem>().Single(i => i.Value == "/opt/chrome/chrome");
                     combo.SelectedItem = item;
-                    Find<ZXCL.WinFormUI.ZButton>(win, "zButton1").PerformClick();
+                    UI.Find<ZXCL.WinFormUI.ZButton>(win, "zButton1").PerformClick();
                     Assert.Equal(DialogResult.OK, win.DialogResult);
                     Assert.Equal("/opt/chrome/chrome", win.Result);
                 }
@@ -130,7 +90,7 @@ namespace InsuranceHelper.Tests
             using (var win = new About("1.2.3.4"))
             {
                 win.Show();
-                Assert.Equal("1.2.3.4", Find<Label>(win, "label4").Text);
+                Assert.Equal("1.2.3.4", UI.Find<Label>(win, "label4").Text);
             }
         }
     }
