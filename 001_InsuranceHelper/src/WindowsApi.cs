@@ -68,6 +68,7 @@ namespace InsuranceHelper
             int at = lines.FindIndex(start + 1, end - start - 1, l => l.Contains("=") && string.Equals(l.Substring(0, l.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase));
             if (at >= 0) lines.RemoveAt(at);
             if (val != null) lines.Insert(at >= 0 ? at : end, key + "=" + val);
+            Directory.CreateDirectory(Path.GetDirectoryName(filePath));
             File.WriteAllLines(filePath, lines);
             return true;
         }

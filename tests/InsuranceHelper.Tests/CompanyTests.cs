@@ -20,7 +20,7 @@ namespace InsuranceHelper.Tests
         [Fact]
         public void CompanySelector_ListsCompaniesAndYieldsTheChosenAddress()
         {
-            File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Insurance\default.ini");
+            File.Delete(Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Insurance").FullName + @"\default.ini");
             using (var sel = OpenSelector())
             {
                 var companies = UI.Find<ListBoxEx>(sel, "companyListBox").Items.Cast<ListBoxItemEx>().Select(i => i.Text);
@@ -93,6 +93,7 @@ namespace InsuranceHelper.Tests
             var saved = MyApplication.CurInsCompInfo;
             try
             {
+                ConfigTests.RestartDefaultConfig();
                 MyApplication.UserInfo = new ManInfo { manNo = "t-acc" };
                 MyApplication.CustomizeInfo = new Customize { ServerUrl = Platform.Url };
                 MyApplication.CurInsCompInfo = TwoAccounts();
@@ -107,6 +108,7 @@ namespace InsuranceHelper.Tests
                     Assert.Equal(DialogResult.OK, mng.DialogResult);
                     Assert.Equal("9002", mng.AccountInfo.AccountID);
                 }
+                ConfigTests.RestartDefaultConfig();
                 Assert.Equal("9002", new DefaultConfig("t-acc").GetDefaultAccountId("5001"));
             }
             finally { MyApplication.CurInsCompInfo = saved; }

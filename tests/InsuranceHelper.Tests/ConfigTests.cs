@@ -9,15 +9,21 @@ namespace InsuranceHelper.Tests
 {
     public class ConfigTests
     {
+        /// <summary>A new start of the program: DefaultConfig's shared fields are empty again.</summary>
+        internal static void RestartDefaultConfig()
+        {
+            foreach (var name in new[] { "userConfig", "config" })
+                typeof(DefaultConfig).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
         [Fact]
         public void DefaultConfig_SavesAndReadsBackDefaultAccount()
         {
+            RestartDefaultConfig();
             var cfg = new DefaultConfig("t-default");
             cfg.SetDefaultAccount("url-1", "acc-9");
             cfg.Save();
-            // a new start of the program: the shared fields are empty again and the file is read
-            foreach (var name in new[] { "userConfig", "config" })
-                typeof(DefaultConfig).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            RestartDefaultConfig();
             Assert.Equal("acc-9", new DefaultConfig("t-default").GetDefaultAccountId("url-1"));
         }
 
