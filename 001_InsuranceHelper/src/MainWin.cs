@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using mshtml;
 
 namespace InsuranceHelper
 {
@@ -18,6 +19,24 @@ namespace InsuranceHelper
             btnCompany.Click += (s, e) => ChangeCompany();
             btnAccount.Click += (s, e) => new AccountMng("update").Show(this);
             btnHelp.Enabled = btnAbout.Enabled = btnCompany.Enabled = true;
+            browser.DocumentComplete += (s, e) => OnDocumentComplete();
+            MyApplication.GetCookieHandler = url => browser.GetCookie(url);
+        }
+
+        /// <summary>
+        /// The page loaded in the browser; 查询 works on it.
+        /// </summary>
+        public HTMLDocument Doc { get; private set; }
+
+        /// <summary>
+        /// On each loaded page: lay out for the insurer and add its upload buttons.
+        /// </summary>
+        private void OnDocumentComplete()
+        {
+            Doc = browser.Document as HTMLDocument;
+            MyApplication.currHostUrl = new Uri(browser.LocationURL).GetLeftPart(UriPartial.Authority);
+            DisplayUI.OnProcessCompanyUI(Doc);
+            SubmitHelper.OnDocumentComplete(Doc);
         }
 
         /// <summary>
@@ -41,6 +60,7 @@ namespace InsuranceHelper
             info.AccountInfo = account;
             lbCompany.Text = info.CompName + " - " + info.ChannelName + (info.AccountInfo != null ? " - " + info.AccountInfo.AccountName : "");
             btnAccount.Enabled = true;
+            browser.Navigate(info.CompUrl);
         }
 
         private void InitializeComponent()
@@ -53,7 +73,7 @@ namespace InsuranceHelper
             this.btnHelp = new System.Windows.Forms.Button();
             this.btnAbout = new System.Windows.Forms.Button();
             this.lbCompany = new System.Windows.Forms.Label();
-            this.browserPanel = new System.Windows.Forms.Panel();
+            this.browser = new AxSHDocVw.AxWebBrowser();
             this.toolBar.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -91,15 +111,15 @@ namespace InsuranceHelper
             this.lbCompany.Padding = new System.Windows.Forms.Padding(0, 6, 0, 0);
             this.lbCompany.Text = "未选择保险公司";
             // 
-            // browserPanel
+            // browser
             // 
-            this.browserPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.browserPanel.Name = "browserPanel";
+            this.browser.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.browser.Name = "browser";
             // 
             // MainWin
             // 
             this.ClientSize = new System.Drawing.Size(1024, 700);
-            this.Controls.Add(this.browserPanel);
+            this.Controls.Add(this.browser);
             this.Controls.Add(this.toolBar);
             this.Name = "MainWin";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -117,6 +137,6 @@ namespace InsuranceHelper
         public System.Windows.Forms.Button btnHelp;
         public System.Windows.Forms.Button btnAbout;
         public System.Windows.Forms.Label lbCompany;
-        private System.Windows.Forms.Panel browserPanel;
+        public AxSHDocVw.AxWebBrowser browser;
     }
 }

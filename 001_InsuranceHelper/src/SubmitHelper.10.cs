@@ -1,7 +1,6 @@
 using System;
 
 using mshtml;
-using CefSharp;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 
@@ -12,7 +11,7 @@ namespace InsuranceHelper
     /// frame layout and page title first, so it does nothing on any other page. Every script
     /// reports back through window.top.myExtension.
     /// </summary>
-    public class SubmitHelper
+    public partial class SubmitHelper
     {
 
         /// <summary>

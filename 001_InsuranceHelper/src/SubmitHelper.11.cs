@@ -8,7 +8,7 @@ namespace InsuranceHelper
     /// Adds print-capture scripts to insurer portal pages hosted in MSHTML. The scripts report
     /// policy and print serial numbers through window.top.myExtension.
     /// </summary>
-    public class SubmitHelper
+    public partial class SubmitHelper
     {
         static SubmitHelper()
         {

@@ -1,6 +1,6 @@
 using System.Web;
 using System.Windows.Forms;
-using MyApplication;
+using static InsuranceHelper.MyApplication;
 using mshtml;
 namespace InsuranceHelper
 {

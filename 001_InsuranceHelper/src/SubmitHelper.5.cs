@@ -1,4 +1,3 @@
-using InsuranceHelper.Entity;
 using mshtml;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -7,7 +6,6 @@ using System.Net.Http;
 using System.Windows.Forms;
 
 using System.Net.Http.Headers;
-using InsuranceHelper.CommonHelper;
 using System.ServiceModel.Channels;
 
 namespace InsuranceHelper

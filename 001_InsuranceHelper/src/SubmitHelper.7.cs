@@ -8,7 +8,7 @@ namespace InsuranceHelper
     /// type to window.top.myExtension.Submit. Type "1" marks compulsory and "0" commercial,
     /// matching the 交强 and 商业 buttons below.
     /// </summary>
-    public class SubmitHelper
+    public partial class SubmitHelper
     {
         /// <summary>
         /// Does nothing unless the URL, frame count, frame and element checks all pass, so it is

@@ -1,20 +1,11 @@
 using System;
 using System.Linq;
-using WinFormUI.Forms;
 using mshtml;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using System.Timers;
 using Newtonsoft.Json.Linq;
-using Gdu.Data;
-using InsuranceHelper.YH;
-using InsuranceHelper.CT;
 using System.Web;
-using RalnoRel;
-using CefSharp;
-using CefSharp.WinForms;
-using Gdu.WinFormUI;
-using Gdu.Util;
 using Newtonsoft.Json;
 
 namespace InsuranceHelper

@@ -1,13 +1,5 @@
-using CefSharp;
-using CefSharp.WinForms;
 using InsuranceHelper.Company;
-using MetroFramework;
 using mshtml;
-using MyData;
-using MyData.Dao;
-using MyData.Entity;
-using MyData.Utility;
-using MyHtml;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
