@@ -3,12 +3,7 @@ using System.Net;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 
-using Gdu.Utils;
-using Gdu.Utils.DataEntry;
-using Gdu.Utils.HtmlParser;
-using Gdu.Utils.Http;
 using System.Threading;
-using InsucAutoLoginBll;
 using System.Net.Http;
 using HtmlAgilityPack;
 using Newtonsoft.Json;

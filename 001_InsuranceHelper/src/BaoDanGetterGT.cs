@@ -6,7 +6,6 @@ using HtmlAgilityPack;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Web;
-using MetroFramework.Forms;
 namespace InsuranceHelper
 {
     /// <summary>

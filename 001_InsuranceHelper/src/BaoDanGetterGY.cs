@@ -6,7 +6,6 @@ using HtmlAgilityPack;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Web;
-using MetroFramework.Forms;
 using InsuranceHelper.Database;
 
 namespace InsuranceHelper

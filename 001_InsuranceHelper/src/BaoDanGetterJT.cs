@@ -4,15 +4,12 @@ using System.Text;
 using HtmlAgilityPack;
 
 
-using WinFormUI.Controls;
 using System.Net;
-using WinFormUI.Pages;
 
 using System.Net.Http;
 using System.Threading;
 using Newtonsoft.Json;
 
-using MetroFramework;
 using Newtonsoft.Json.Linq;
 
 namespace InsuranceHelper

@@ -1,8 +1,5 @@
-using CefSharp;
-using CefSharp.WinForms;
 using HtmlAgilityPack;
 using InsuranceHelper.Database;
-using MyUtility;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NPOI.HSSF.UserModel;

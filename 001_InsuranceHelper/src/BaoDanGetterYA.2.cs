@@ -13,7 +13,7 @@ using Newtonsoft.Json;
 
 namespace InsuranceHelper
 {
-    public class BaoDanGetterYA
+    public partial class BaoDanGetterYA
     {
         private static string currName="";
         /// <summary>
@@ -90,7 +90,7 @@ namespace InsuranceHelper
             {
                 MessageBox.Show(ex.Message);
             }
-            HtmlAgilityPack.HtmlDocument doc = new HtmlDocument();
+            HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
             doc.LoadHtml(content);
             var inputNodes = doc.GetElementbyId("insertInsuredRow").SelectNodes(".//input[@name='display_insuredFlag']");
             // The i-th insured-flag input pairs with the element id prpCinsureds[i], so the index

@@ -1,4 +1,3 @@
-using CefSharp;
 using InsuranceHelper;
 using Newtonsoft.Json;
 using NPOI.HSSF.UserModel;
@@ -14,6 +13,7 @@ namespace InsuranceHelper
 {
     public partial class BaoDanGetterYA
     {
+#if MISSING_GETTERS // uncalled; their DW_DATA_* request templates are not in the code (README)
         /// <summary>
         /// 获取父级保单
         /// </summary>
@@ -225,6 +225,7 @@ namespace InsuranceHelper
 
 
         }
+#endif
 
 
     }

@@ -5,13 +5,12 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Web.Services.Protocols;
 using Newtonsoft.Json.Linq;
-using BDGetter;
 using Newtonsoft.Json;
 using InsuranceHelper.Database;
 
 namespace InsuranceHelper
 {
-    public class BaoDanGetterYC
+    public partial class BaoDanGetterYC
     {
         private static string get(string url)
         {

@@ -7,7 +7,6 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Web.Services.Protocols;
 using Newtonsoft.Json.Linq;
-using BDGetter;
 using Newtonsoft.Json;
 using System.Text.RegularExpressions;
 using InsuranceHelper.Database;

@@ -1,5 +1,4 @@
 using HtmlAgilityPack;
-using MetroFramework;
 using Newtonsoft.Json.Linq;
 using NPOI.HSSF.UserModel;
 

@@ -1,5 +1,4 @@
 using HtmlAgilityPack;
-using MetroFramework;
 using Newtonsoft.Json.Linq;
 using NPOI.HSSF.UserModel;
 using System;
@@ -194,7 +193,7 @@ namespace InsuranceHelper
             List<SelectData> selectDatas = new List<SelectData>();
             if (jsonResult != string.Empty)
             {
-                HtmlDocument htmlDocument = new HtmlDocument();
+                HtmlAgilityPack.HtmlDocument htmlDocument = new HtmlAgilityPack.HtmlDocument();
                 htmlDocument.LoadHtml(jsonResult);
                 //总页数
                 string pageCount = htmlDocument.DocumentNode.SelectSingleNode(@"//input[@name='PageCount']").Attributes["value"].Value.ToString();
@@ -255,7 +254,7 @@ namespace InsuranceHelper
                     {
                         string urlparam = string.Format(preUrl, i);
                         string json = post(url, urlparam, "application/x-www-form-urlencoded");
-                        HtmlDocument doc = new HtmlDocument();
+                        HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
                         doc.LoadHtml(json);
                         HtmlNodeCollection nodes = doc.DocumentNode.SelectNodes(@"//tr");
 

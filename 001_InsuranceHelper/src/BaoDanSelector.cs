@@ -27,12 +27,14 @@ namespace InsuranceHelper
             // list rather than throwing.
             switch (code)
             {
+#if MISSING_GETTERS // getters whose insurer protocols are not in the code (README)
                 case "gsc":
                     return BaoDanGetterGSC.GetPolicyNo(hostaddr, man, car, datetime);
                 case "gscv":
                     return BaoDanGetterGSC.GetNewPolicyNo(hostaddr, man, car, PolicyNo, datetime);
                 case "xgsc":
                     return BaoDanGetterGSC.GetNewOutPolicyNo(hostaddr, man, car, PolicyNo, datetime);
+#endif
                 case "gy":
                     return BaoDanGetterGY.GetPolicyNo(hostaddr, man, car, datetime);
                 case "lb":
@@ -46,6 +48,7 @@ namespace InsuranceHelper
                 case "hab2b":
                     // The argument order differs here: PolicyNo comes before car.
                     return BaoDanGetterHAB2B.GetPolicyNo(hostaddr, man, PolicyNo, car, datetime);
+#if MISSING_GETTERS // getters whose insurer protocols are not in the code (README)
                 case "ta":
                     // Only this handler receives Code.
                     return BaoDanGetterTA.GetPolicyNo(hostaddr, man, car, PolicyNo, Code, datetime);
@@ -57,6 +60,7 @@ namespace InsuranceHelper
                     return BaoDanGetterTP.GetPolicyNo(hostaddr, man, car, PolicyNo, datetime);
                 case "xtp":
                     return BaoDanGetterTP.GetNewOutPolicyNo(hostaddr, man, car, PolicyNo, datetime);
+#endif
                 case "xxd":
                     return BaoDanGetterXD.GetPolicyNo(hostaddr, man, car, PolicyNo, datetime);
                 case "xhh":
@@ -65,6 +69,7 @@ namespace InsuranceHelper
                     return BaoDanGetterYG.GetPolicyNo(hostaddr, man, car, PolicyNo, datetime);
                 case "ya":
                     return BaoDanGetterYA.GetPolicyNo(hostaddr, man, car, PolicyNo, datetime);
+#if MISSING_GETTERS // getters whose insurer protocols are not in the code (README)
                 case "xzhlh":
                     return BaoDanGetterXZHLH.GetPolicyNo(hostaddr, man, car, PolicyNo, datetime);
                 case "newdd":
@@ -76,10 +81,13 @@ namespace InsuranceHelper
                     return BaoDanGetterBBW.GetPolicyNo(hostaddr, man, car, PolicyNo, datetime);
                 case "ab":
                     return BaoDanGetterAB.GetABPolicyNo(hostaddr, man, car, PolicyNo, datetime);
+#endif
                 case "ac":
                     return BaoDanGetterAC.GetPolicyNo(hostaddr, man, car, PolicyNo, datetime);
+#if MISSING_GETTERS // getters whose insurer protocols are not in the code (README)
                 case "xht":
                     return BaoDanGetterXHT.GetPolicyNo(hostaddr, man, car, PolicyNo, datetime);
+#endif
                 case "astp":
                     return BaoDanGetterASTP.GetPolicyNo(hostaddr, man, car, PolicyNo, datetime);
                 case "zj":
