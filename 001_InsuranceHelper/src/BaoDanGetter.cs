@@ -68,6 +68,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForZBWW(type, url);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("gsc"))//工商
             {
                 return getBdDataForGSC(type, doc, param);
@@ -84,10 +85,12 @@ namespace InsuranceHelper
             {
                 return getBdDataForNewXGSC(type, doc, param);
             }
+#endif
             else if (compCode.Equals("ht"))//华泰
             {
                 return getBdDataForHT(type, doc);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("xht"))//新华泰
             {
                 return getBdDataForXHT(type, doc);
@@ -96,10 +99,12 @@ namespace InsuranceHelper
             {
                 return getBdDataForYD(type, doc);
             }
+#endif
             else if (compCode.Equals("ya"))//平安
             {
                 return getBdDataForYA(type, url, param);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("dd"))//都邦
             {
                 return getBdDataForDD(type, doc);
@@ -112,6 +117,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForNEWDD(type, doc);
             }
+#endif
             else if (compCode.Equals("zy"))//中银
             {
                 return getBdDataForZY(type, doc);
@@ -120,6 +126,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForZJ(type, doc, param);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("zhlh"))//中华联合
             {
                 return getBdDataForZHLH(type, url, param);
@@ -128,6 +135,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForXZHLH(type, url, param);
             }
+#endif
             else if (compCode.Equals("yc"))//渝财
             {
                 return getBdDataForYC(type, url, param);
@@ -136,6 +144,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForJT(type);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("ha"))//华安
             {
                 return getBdDataForHA(type, url);
@@ -144,6 +153,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForXHA(type, doc);
             }
+#endif
             else if (compCode.Equals("hab2b"))//华安b2b新报价
             {
                 return getBdDataForHAB2B(type, doc);
@@ -152,6 +162,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForASTP(type, doc, param);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("tp"))//太平
             {
                 return getBdDataForTP(type, doc);
@@ -164,6 +175,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForPA(type, url, doc, param);
             }
+#endif
             else if (compCode.Equals("tpy"))//天平财产保险股份
             {
                 if (url.Contains("issue.cpic.com.cn"))
@@ -200,46 +212,57 @@ namespace InsuranceHelper
             {
                 return getBdDataForBH(type, doc, param);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("ts")) // 天安保险
             {
                 return getBdDataForTS(type, url, param);
             }
+#endif
             else if (compCode.Equals("am"))//安盟
             {
                 return getBdDataForAM(type, doc);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("xa"))//新安
             {
                 return getBdDataForXA(type, url);
             }
+#endif
             else if (compCode.Equals("lb"))//乐爆
             {
                 return getBdDataForLB_New(type, param);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("hh"))//华海
             {
                 return getBdDataForHH(type, url, param);
             }
+#endif
             else if (compCode.Equals("xhh")) //华海新
             {
                 return getBdDataForXHH(type, url, param);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("ca"))//长安
             {
                 return getBdDataForCA(type, url, param);
             }
+#endif
             else if (compCode.Equals("ah"))//安华
             {
                 return getBdDataForAH(type, doc);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("ct"))//长堂
             {
                 return getBdDataForCT(type, url);
             }
+#endif
             else if (compCode.Equals("fdcx"))//富德财险
             {
                 return getBdDataForFDCX(type, url);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("db"))//大成财险
             {
                 return getBdDataForDB(type, url);
@@ -260,6 +283,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForXZC(type, url, param);
             }
+#endif
             else if (compCode.Equals("dh"))//东海保险
             {
                 return getBdDataForDH(type, doc, param);
@@ -280,6 +304,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForAC(type, url, param);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("ab"))//安邦
             {
                 return getBdDataForAB(type, url);
@@ -288,14 +313,17 @@ namespace InsuranceHelper
             {
                 return getBdDataForDJ(type, url);
             }
+#endif
             else if (compCode.Equals("cj"))//长江
             {
                 return getBdDataForCJ(type, url, param);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("zlcx"))//中路
             {
                 return getBdDataForZL(type, url, param);
             }
+#endif
             else if (compCode.Equals("zf"))//中联
             {
                 return getBdDataForZF(type, url);
@@ -304,6 +332,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForHN(type, url);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
             else if (compCode.Equals("zscx"))//中石
             {
                 return getBdDataForZS(type, url);
@@ -340,6 +369,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForXHB(type, url);
             }
+#endif
              else if (compCode.Equals("axcx"))//安心财险
             {
                 return getBdDataForAXCX(type, url, param);
@@ -348,6 +378,7 @@ namespace InsuranceHelper
             {
                 return getBdDataForXZM(type);
             }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
              else if (compCode.Equals("xah"))//经代安华
              {
                  return getBdDataForAHNY(type, url);
@@ -360,10 +391,12 @@ namespace InsuranceHelper
              {
                  return getBdDataForZBTFYX(type, url);
              }
+#endif
              else if (compCode.Equals("zycc"))//中意车险
              {
                  return getBdDataForZYY(type, hostUrl);
              }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
              else if (compCode.Equals("xzl"))//新中路
              {
                  return getBdDataForXZL(type, url);
@@ -380,6 +413,7 @@ namespace InsuranceHelper
              {
                  return getBdDataForXYD(type, doc);
              }
+#endif
              else if (compCode.Equals("xzj"))//新中际保险
              {
                  return getBdDataForXZJ(type);
@@ -427,6 +461,7 @@ namespace InsuranceHelper
             return "";
         }
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 新中银
         /// </summary>
@@ -467,7 +502,9 @@ namespace InsuranceHelper
             }
             return "";
         }
+#endif
         
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 中保同飞易邮
         /// </summary>
@@ -508,6 +545,7 @@ namespace InsuranceHelper
 
             return string.Empty;
         }
+#endif
         /// <summary>
         /// 安心财险
         /// </summary>
@@ -534,6 +572,7 @@ namespace InsuranceHelper
             return "";
         }
         
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 太平
         /// </summary>
@@ -561,7 +600,9 @@ namespace InsuranceHelper
                 return ex.Message;
             }
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 新太平
         /// </summary>
@@ -589,7 +630,9 @@ namespace InsuranceHelper
                 return ex.Message;
             }
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 工商
         /// </summary>
@@ -636,7 +679,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
        /// <summary>
         ///NEWXGSC
        /// </summary>
@@ -684,7 +729,9 @@ namespace InsuranceHelper
 
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 新都邦新系统
         /// </summary>
@@ -704,8 +751,10 @@ namespace InsuranceHelper
                 return BaoDanGetterNEWDD.getDetailInfo(toubaodanNo, syxbaodanNo, jqxbaodanNo);
             }
         }
+#endif
 
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 阳光
         /// </summary>
@@ -741,6 +790,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
         /// <summary>
         /// 华泰
@@ -758,6 +808,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 新华泰
         /// </summary>
@@ -773,6 +824,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
         /// <summary>
         /// 中银
         /// </summary>
@@ -927,6 +979,7 @@ namespace InsuranceHelper
             return string.Empty;
         }
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// HTML only. A failure returns a string starting with "请求异常:" followed by the exception
         /// message, not "".
@@ -980,6 +1033,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
         /// <summary>
         /// 众保同飞
@@ -1109,6 +1163,7 @@ namespace InsuranceHelper
             }
         }
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 华安
         /// </summary>
@@ -1133,7 +1188,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 华安
         /// </summary>
@@ -1173,6 +1230,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
         /// <summary>
         /// 华安b2b新报价
@@ -1220,6 +1278,7 @@ namespace InsuranceHelper
                 return strResult;
             }
 
+#if MISSING_GETTERS // BaoDanGetterYC.getBaoDanDetail4YC is found nowhere in the first commit (README)
             if (Constant.DataFlags.DATA_TYPE_DATA.Equals(type))
             {
                 string strResult = string.Empty;
@@ -1234,9 +1293,11 @@ namespace InsuranceHelper
                 }
                 return strResult;
             }
+#endif
             return string.Empty;
         }
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 中华联合
         /// </summary>
@@ -1276,6 +1337,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
         /// <summary>
         /// 天平
@@ -1468,6 +1530,7 @@ namespace InsuranceHelper
             return string.Empty;
         }
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 天安
         /// </summary>
@@ -1493,6 +1556,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
         /// <summary>
         /// 安盟
@@ -1547,6 +1611,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 华海
         /// </summary>
@@ -1588,6 +1653,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
         /// <summary>
         /// 新华海
@@ -1614,6 +1680,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 长安
         /// </summary>
@@ -1654,6 +1721,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
         /// <summary>
         /// 安华
@@ -1672,6 +1740,7 @@ namespace InsuranceHelper
             return string.Empty;
         }
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 长堂
         /// </summary>
@@ -1698,6 +1767,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
         /// <summary>
         /// 富德财险
@@ -1726,6 +1796,7 @@ namespace InsuranceHelper
             return string.Empty;
         }
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 大成财险
         /// </summary>
@@ -1752,7 +1823,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 泰安
         /// </summary>
@@ -1779,7 +1852,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 新泰安
         /// </summary>
@@ -1806,7 +1881,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 紫金(原:中煤)
         /// </summary>
@@ -1833,7 +1910,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 紫金(原:中煤)
         /// </summary>
@@ -1860,6 +1939,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
         /// <summary>
         /// 东海保险
@@ -2044,6 +2124,7 @@ namespace InsuranceHelper
             return string.Empty;
         }
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 安邦保险
         /// </summary>
@@ -2069,6 +2150,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
         /// <summary>
         /// 长江保险
@@ -2096,6 +2178,7 @@ namespace InsuranceHelper
             return string.Empty;
         }
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 中路保险
         /// </summary>
@@ -2136,6 +2219,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
         /// <summary>
         /// 中联保险
@@ -2206,6 +2290,7 @@ namespace InsuranceHelper
             return string.Empty;
         }
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 中石
         /// </summary>
@@ -2282,7 +2367,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 新安
         /// </summary>
@@ -2308,7 +2395,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 华兴保险
         /// </summary>
@@ -2370,7 +2459,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
         
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 中保保险
         /// </summary>
@@ -2396,7 +2487,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 粤安
         /// </summary>
@@ -2423,7 +2516,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 新粤安
         /// </summary>
@@ -2450,7 +2545,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 史带保险
         /// </summary>
@@ -2477,7 +2574,9 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 华农保险合并信保
         /// </summary>
@@ -2518,7 +2617,9 @@ namespace InsuranceHelper
                 return strResult;
             }
         }
+#endif
 
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 新华农保险
         /// </summary>
@@ -2545,6 +2646,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
         /// <summary>
         /// 中煤兴隆
@@ -2572,6 +2674,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 经代安华
         /// </summary>
@@ -2597,8 +2700,10 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
         
         
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 安邦委员会昆明支公司
         /// </summary>
@@ -2625,6 +2730,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
         /// <summary>
         /// 中意
         /// </summary>
@@ -2649,6 +2755,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#if MISSING_GETTERS // getter classes found nowhere in the first commit (README)
         /// <summary>
         /// 新中路
         /// </summary>
@@ -2695,6 +2802,7 @@ namespace InsuranceHelper
             }
             return string.Empty;
         }
+#endif
 
 
         /// <summary>

@@ -19,7 +19,9 @@ namespace InsuranceHelper
             btnCompany.Click += (s, e) => ChangeCompany();
             btnAccount.Click += (s, e) => new AccountMng("update").Show(this);
             btnHelp.Enabled = btnAbout.Enabled = btnCompany.Enabled = true;
+            btnSelect.Click += (s, e) => new Select { Host = BaoDanGetter.getCurCompanyHostAddr(Doc.url), Doc = Doc }.Show(this);
             browser.DocumentComplete += (s, e) => OnDocumentComplete();
+            browser.ObjectForScripting = new MyExtension(this);
             MyApplication.GetCookieHandler = url => browser.GetCookie(url);
         }
 
@@ -37,6 +39,8 @@ namespace InsuranceHelper
             MyApplication.currHostUrl = new Uri(browser.LocationURL).GetLeftPart(UriPartial.Authority);
             DisplayUI.OnProcessCompanyUI(Doc);
             SubmitHelper.OnDocumentComplete(Doc);
+            Doc.parentWindow.execScript("window.myExtension = window.external;", "JScript");
+            btnSelect.Enabled = true;
         }
 
         /// <summary>

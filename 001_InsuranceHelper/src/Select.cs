@@ -6,14 +6,11 @@ using System.Windows.Forms;
 using mshtml;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
-using CefSharp;
 using InsuranceHelper.Database;
 using InsuranceHelper.Util;
-using InsuranceHelper.Util.Constant;
+using static InsuranceHelper.Util.Constant;
 using InsuranceHelper.webReferences;
-using InsuranceHelper.Util.ExcelUtil;
 using System.IO;
-using Gdu.WinFormUI;
 using System.Threading;
 using Microsoft.Win32;
 using ZXCL.WinFormUI;
@@ -75,7 +72,6 @@ namespace InsuranceHelper
             list = new List<SelectData>();
             cbAllSelect.Checked = false;
             Count.Visible = false;
-            search.Enabled = false;
             // This thread turns the search button back on one second after a query starts, so
             // repeated clicks cannot fire overlapping queries.
             Thread t = new Thread(new ThreadStart(() =>
@@ -98,6 +94,7 @@ namespace InsuranceHelper
                 MessageBox.Show("请至少输入其中一项进行查询！");
                 return;
             }
+            search.Enabled = false;
             t.Start();
             try
             {
@@ -134,7 +131,7 @@ namespace InsuranceHelper
             {
                 // Only an exact lowercase ".xlsx" extension uses the XSSF reader. Every other file
                 // the filter admits is opened as HSSF.
-                if (Path.GetExtension(path) == ".xlsx")
+                if (System.IO.Path.GetExtension(path) == ".xlsx")
                 {
                     workbook = new XSSFWorkbook(stream);
                 }

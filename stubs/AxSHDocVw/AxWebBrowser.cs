@@ -43,6 +43,9 @@ namespace AxSHDocVw
 
         public event DWebBrowserEvents2_DocumentCompleteEventHandler DocumentComplete;
 
+        /// <summary>The host's object that each page's window offers as window.external.</summary>
+        public object ObjectForScripting { get; set; }
+
         public void Navigate(string url)
         {
             HTMLDocument doc = Load(url, 0);
@@ -80,6 +83,7 @@ namespace AxSHDocVw
                 html = "<html><head><title>无法显示此页</title></head><body>" + WebUtility.HtmlEncode(url + ": " + ex.Message) + "</body></html>";
             }
             var doc = new HTMLDocument(html, url) { cookie = GetCookie(url) };
+            ((HTMLWindow)doc.parentWindow).external = ObjectForScripting;
             if (depth < 4)
             {
                 foreach (var frame in doc.Html.DocumentNode.Descendants().Where(n => (n.Name == "frame" || n.Name == "iframe") && n.GetAttributeValue("src", "") != ""))

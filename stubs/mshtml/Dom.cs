@@ -56,6 +56,7 @@ namespace mshtml
     {
         IHTMLDocument2 document { get; }
         string name { get; set; }
+        object external { get; }
         object execScript(string code, string language = "JScript");
     }
 
@@ -153,6 +154,8 @@ namespace mshtml
 
         public IHTMLDocument2 document { get { return doc; } }
         public string name { get; set; }
+        /// <summary>The browser host's object for page scripts.</summary>
+        public object external { get; set; }
 
         public object execScript(string code, string language = "JScript")
         {

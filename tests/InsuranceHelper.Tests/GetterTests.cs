@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using InsuranceHelper.Database;
+using Xunit;
+
+namespace InsuranceHelper.Tests
+{
+    /// <summary>
+    /// 查询 through BaoDanSelector against the portal stand-in, serving replies in each insurer's
+    /// format.
+    /// </summary>
+    public class GetterTests : IDisposable
+    {
+        readonly string folder = Path.Combine(Path.GetTempPath(), "portal-" + Guid.NewGuid().ToString("N"));
+        readonly PortalServer.Program portal;
+        readonly string host;
+
+        public GetterTests()
+        {
+            int port = Servers.FreePort();
+            portal = new PortalServer.Program(port, folder);
+            portal.Start();
+            host = "127.0.0.1:" + port;
+        }
+
+        public void Dispose()
+        {
+            portal.Stop();
+        }
+
+        void Reply(string path, string body, string encoding = "utf-8")
+        {
+            string file = Path.Combine(folder, path);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllBytes(file, Encoding.GetEncoding(encoding).GetBytes(body));
+        }
+
+        List<SelectData> Query(string code, string man, string car, string policyNo, DateTime? date)
+        {
+            MyApplication.CurInsCompInfo = new InsCompInfo { ClientCode = code, Proxy = "" };
+            return BaoDanSelector.BaoDanSelect(host, man, car, policyNo, "", date);
+        }
+
+        static void Row(SelectData row, string policyNo, string carNo, string time, string type)
+        {
+            Assert.Equal(new[] { policyNo, carNo, time, type }, new[] { row.PolicyNo, row.CarNo, row.OperationTime, row.InsuranceType });
+        }
+
+        [Fact]
+        public void GY_DwrReplyGivesACommercialAndACompulsoryRow()
+        {
+            Reply("carQuoteSystem/dwr/exec/SsproposalSearchTool.query.dwr",
+                "var s0={};s0.ssproposalNo=s1;s0.busPolicyNo=s2;s0.bzPolicyNo=s3;s0.licenseNo=s4;s0.ssproposalTime=s5;s0.payDate=s6;s0.bzpayDate=s7;" +
+                "var s1=\"T2026001\";var s2=\"PS2026001\";var s3=\"PJ2026001\";var s4=\"\\u7ca4A12345\";var s5=\"2026-12-01\";var s6=\"2026-12-01\";var s7=\"2026-12-02\";");
+            var rows = Query("gy", "王小明", "", "", null);
+            Assert.Equal(2, rows.Count);
+            Row(rows[0], "PS2026001", "粤A12345", "2026-12-01", "0");
+            Row(rows[1], "PJ2026001", "粤A12345", "2026-12-01", "1");
+            Assert.Equal("T2026001", rows[1].AppPolicyNo);
+            Assert.Contains(portal.Log, l => l.StartsWith("POST /carQuoteSystem/dwr/exec/SsproposalSearchTool.query.dwr") && l.Contains("c0-e8=string:王小明"));
+        }
+
+        [Fact]
+        public void DH_SearchReplyTypesByTheNumber()
+        {
+            Reply("prpcar/prpc/search", "{\"data\":[{\"policyNo\":\"PDDH2026DH012001\",\"licenseNo\":\"沪B66666\",\"underwriteEndDate\":\"2026-12-03\"}," +
+                "{\"policyNo\":\"PDDH2026DH011002\",\"licenseNo\":\"沪B66666\",\"underwriteEndDate\":\"2026-12-04\"}]}");
+            var rows = Query("dh", "", "沪B66666", "", null);
+            Row(rows[0], "PDDH2026DH012001", "沪B66666", "2026-12-03", "0");
+            Row(rows[1], "PDDH2026DH011002", "沪B66666", "2026-12-04", "1");
+        }
+
+        [Fact]
+        public void ZBTF_ProposalReplyTypesByThePrefix()
+        {
+            Reply("prpall/business/selectProposal.do", "{\"totalRecords\":\"2\",\"data\":[" +
+                "{\"proposalNo\":\"TDAA2026001\",\"policyNo\":\"PDAA2026001\",\"licenseNo\":\"川A88888\",\"operateDate\":{\"time\":1764547200000}}," +
+                "{\"proposalNo\":\"TDZA2026002\",\"policyNo\":\"PDZA2026002\",\"licenseNo\":\"川A88888\",\"operateDate\":{\"time\":1764547200000}}]}");
+            var rows = Query("zbtf", "", "川A88888", "", new DateTime(2026, 12, 1));
+            Assert.Equal(new[] { "0", "1" }, rows.Select(r => r.InsuranceType));
+            Assert.Equal(new[] { "PDAA2026001", "PDZA2026002" }, rows.Select(r => r.PolicyNo));
+            Assert.Equal("川A88888", rows[0].CarNo);
+            Assert.Equal("TDAA2026001", rows[0].AppPolicyNo);
+        }
+
+        [Fact]
+        public void YA_ProposalReplyGivesNumbersAndApplicant()
+        {
+            Reply("prpall/business/${ctx}/business/selectProposal.do", "{\"totalRecords\":\"1\",\"data\":[{\"policyNo\":\"PDAA2020306001\",\"proposalNo\":\"TDAA2020306001\"," +
+                "\"licenseNo\":\"粤A12345\",\"apliName\":\"王小明\",\"operateDate1\":\"2026-12-05\"}]}");
+            var rows = Query("ya", "", "粤A12345", "", null);
+            Row(rows.Single(), "PDAA2020306001", "粤A12345", "2026-12-05", "0");
+            Assert.Equal("王小明", rows[0].Customer);
+        }
+
+        [Fact]
+        public void AC_UsesTheAuditedQueryPageTakenFromThePortal()
+        {
+            MyApplication.Pin_Getted = null;
+            Assert.Empty(Query("ac", "", "", "T0001", null));
+            MyApplication.Pin_Getted = "<data><dataObjs pageCount=\"1\" pageNo=\"1\"/><filters><filter name=\"TAppTmStart\" defaultValue=\"\"/><filter name=\"TAppTmEnd\" defaultValue=\"\"/><filter name=\"CDptCde\" defaultValue=\"\"/><filter name=\"CAppNo\" defaultValue=\"\"/></filters></data>";
+            MyApplication.OtherInfo = "<OPTION selected>3101 上海分公司</OPTION>";
+            Reply("pcis/policyQueryBizAction_qryUnderwirttenList/actionservice.ai", "{\"DATA\":[\"<data><dataObjs pageCount=\\\"1\\\" pageNo=\\\"1\\\"><dataObj>" +
+                "<attribute name=\\\"CAppNo\\\">T0001</attribute><attribute name=\\\"CPlyNo\\\">P0001</attribute><attribute name=\\\"CPlateNo\\\">沪A00001</attribute>" +
+                "<attribute name=\\\"CProdNo\\\">0360</attribute><attribute name=\\\"TAppTm\\\">2026-12-06</attribute></dataObj></dataObjs></data>\"]}");
+            var rows = Query("ac", "", "", "T0001", null);
+            Row(rows.Single(), "P0001", "沪A00001", "2026-12-06", "1");
+        }
+
+        [Fact]
+        public void ZJ_PolicyListPage()
+        {
+            Reply("prpall/UICentralControl", "<html><body><input name='PageCount' value='1'>" +
+                "<input name='WherePart' value=\"prpcmain.ComCode = '32' prpcmain.OperatorCode = 'A1' prpcmain.Handler1Code = 'H1'\"><table>" +
+                "<tr><td>保单号</td></tr>" +
+                "<tr><td>P0590ZJ001</td><td>x</td><td>苏A12345</td><td></td><td></td><td></td><td></td><td>2026-12-07</td></tr>" +
+                "<tr><td>P0501ZJ002</td><td>x</td><td>苏A12345</td><td></td><td></td><td></td><td></td><td>2026-12-07</td></tr>" +
+                "<tr><td>共2条</td></tr></table></body></html>");
+            var rows = Query("zj", "", "苏A12345", "", null);
+            Row(rows[0], "P0590ZJ001", "苏A12345", "2026-12-07", "1");
+            Row(rows[1], "P0501ZJ002", "苏A12345", "2026-12-07", "0");
+        }
+    }
+}
