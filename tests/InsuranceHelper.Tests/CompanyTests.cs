@@ -24,7 +24,7 @@ namespace InsuranceHelper.Tests
             using (var sel = OpenSelector())
             {
                 var companies = UI.Find<ListBoxEx>(sel, "companyListBox").Items.Cast<ListBoxItemEx>().Select(i => i.Text);
-                Assert.Equal(new[] { "永安保险", "安诚保险", "大地保险", "紫金保险", "锦泰保险" }, companies);
+                Assert.Equal(new[] { "永安保险", "安诚保险", "大地保险", "紫金保险", "国元保险", "锦泰保险" }, companies);
                 Assert.Equal("永安直销", ((ListBoxItemEx)UI.Find<ListBoxEx>(sel, "channelListBox").Items[0]).Text);
                 // two addresses: the agent picks the second and keeps it as the default
                 using (UI.Answer(f =>
@@ -57,7 +57,7 @@ namespace InsuranceHelper.Tests
         {
             using (var sel = OpenSelector())
             {
-                UI.Find<ListBoxEx>(sel, "companyListBox").SelectedIndex = 4;
+                UI.Find<ListBoxEx>(sel, "companyListBox").SelectedIndex = 5;
                 UI.Pump(() => UI.Find<ListBoxEx>(sel, "channelListBox").Items.Count == 0 && UI.Find<Label>(sel, "lbStatus").Text.StartsWith("渠道获取为空"));
                 Assert.False(UI.Find<Button>(sel, "btnOk").Enabled);
             }

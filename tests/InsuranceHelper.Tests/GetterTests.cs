@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using InsuranceHelper.Database;
 using Xunit;
 
@@ -14,34 +13,22 @@ namespace InsuranceHelper.Tests
     /// </summary>
     public class GetterTests : IDisposable
     {
-        readonly string folder = Path.Combine(Path.GetTempPath(), "portal-" + Guid.NewGuid().ToString("N"));
-        readonly PortalServer.Program portal;
-        readonly string host;
-
-        public GetterTests()
-        {
-            int port = Servers.FreePort();
-            portal = new PortalServer.Program(port, folder);
-            portal.Start();
-            host = "127.0.0.1:" + port;
-        }
+        readonly TempPortal portal = new TempPortal();
 
         public void Dispose()
         {
-            portal.Stop();
+            portal.Dispose();
         }
 
-        void Reply(string path, string body, string encoding = "utf-8")
+        void Reply(string path, string body)
         {
-            string file = Path.Combine(folder, path);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllBytes(file, Encoding.GetEncoding(encoding).GetBytes(body));
+            portal.Reply(path, body);
         }
 
         List<SelectData> Query(string code, string man, string car, string policyNo, DateTime? date)
         {
             MyApplication.CurInsCompInfo = new InsCompInfo { ClientCode = code, Proxy = "" };
-            return BaoDanSelector.BaoDanSelect(host, man, car, policyNo, "", date);
+            return BaoDanSelector.BaoDanSelect(portal.Host, man, car, policyNo, "", date);
         }
 
         static void Row(SelectData row, string policyNo, string carNo, string time, string type)
@@ -60,7 +47,7 @@ namespace InsuranceHelper.Tests
             Row(rows[0], "PS2026001", "粤A12345", "2026-12-01", "0");
             Row(rows[1], "PJ2026001", "粤A12345", "2026-12-01", "1");
             Assert.Equal("T2026001", rows[1].AppPolicyNo);
-            Assert.Contains(portal.Log, l => l.StartsWith("POST /carQuoteSystem/dwr/exec/SsproposalSearchTool.query.dwr") && l.Contains("c0-e8=string:王小明"));
+            Assert.Contains(portal.Server.Log, l => l.StartsWith("POST /carQuoteSystem/dwr/exec/SsproposalSearchTool.query.dwr") && l.Contains("c0-e8=string:王小明"));
         }
 
         [Fact]

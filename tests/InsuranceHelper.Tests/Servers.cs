@@ -48,3 +48,34 @@ namespace InsuranceHelper.Tests
         }
     }
 }
+
+namespace InsuranceHelper.Tests
+{
+    /// <summary>A portal stand-in of a test's own, serving the replies the test writes.</summary>
+    sealed class TempPortal : System.IDisposable
+    {
+        public readonly string Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "portal-" + System.Guid.NewGuid().ToString("N"));
+        public readonly PortalServer.Program Server;
+        public readonly string Host;
+
+        public TempPortal()
+        {
+            int port = Servers.FreePort();
+            Server = new PortalServer.Program(port, Folder);
+            Server.Start();
+            Host = "127.0.0.1:" + port;
+        }
+
+        public void Reply(string path, string body)
+        {
+            string file = System.IO.Path.Combine(Folder, path);
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
+            System.IO.File.WriteAllText(file, body);
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+}

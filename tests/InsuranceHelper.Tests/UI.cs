@@ -17,7 +17,16 @@ namespace InsuranceHelper.Tests
 
         public static void Invoke(object target, string method, params object[] args)
         {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (m != null)
+                {
+                    m.Invoke(target, args);
+                    return;
+                }
+            }
+            throw new MissingMethodException(method);
         }
 
         /// <summary>Runs the message loop until the condition holds (at most ten seconds).</summary>
@@ -65,25 +74,28 @@ namespace InsuranceHelper.Tests
             return timer;
         }
 
-        /// <summary>Clicks the button with this text on the next message box.</summary>
-        public static System.Windows.Forms.Timer AnswerMessageBox(string button)
+        /// <summary>Clicks the button with this text on the next message box, and tells its message.</summary>
+        public static System.Windows.Forms.Timer AnswerMessageBox(string button, Action<string> seen = null)
         {
             return Answer(f =>
             {
                 var b = All(f).OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == button && f.GetType().Name.Contains("MessageBox"));
-                if (b != null) b.PerformClick();
-                return b != null;
+                if (b == null) return false;
+                if (seen != null)
+                    seen(string.Join("|", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f))));
+                b.PerformClick();
+                return true;
             });
         }
 
-        /// <summary>Answers the next file dialog with the given path.</summary>
+        /// <summary>Answers the next file dialog (open or save) with the given path.</summary>
         public static System.Windows.Forms.Timer AnswerFileDialog(string path)
         {
             return Answer(f =>
             {
                 var all = All(f).ToList();
                 var box = all.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                var ok = all.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Save") || b.Text.Contains("保存"));
+                var ok = all.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Save") || b.Text.Contains("Open") || b.Text.Contains("保存") || b.Text.Contains("打开"));
                 if (box == null || ok == null) return false;
                 box.Text = path;
                 ok.PerformClick();
