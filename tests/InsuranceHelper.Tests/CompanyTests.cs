@@ -9,6 +9,14 @@ namespace InsuranceHelper.Tests
 {
     public class CompanyTests
     {
+        /// <summary>Closes (as the agent would, ending its loaders) rather than only disposing.</summary>
+        sealed class Closing : IDisposable
+        {
+            public readonly CompanySelector Form;
+            public Closing(CompanySelector form) { Form = form; }
+            public void Dispose() { Form.Close(); Form.Dispose(); }
+        }
+
         static CompanySelector OpenSelector()
         {
             var sel = new CompanySelector("1", "07101", Platform.Url);
@@ -21,8 +29,9 @@ namespace InsuranceHelper.Tests
         public void CompanySelector_ListsCompaniesAndYieldsTheChosenAddress()
         {
             File.Delete(Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Insurance").FullName + @"\default.ini");
-            using (var sel = OpenSelector())
+            using (var closing = new Closing(OpenSelector()))
             {
+                var sel = closing.Form;
                 var companies = UI.Find<ListBoxEx>(sel, "companyListBox").Items.Cast<ListBoxItemEx>().Select(i => i.Text);
                 Assert.Equal(new[] { "永安保险", "安诚保险", "大地保险", "紫金保险", "国元保险", "锦泰保险" }, companies);
                 Assert.Equal("永安直销", ((ListBoxItemEx)UI.Find<ListBoxEx>(sel, "channelListBox").Items[0]).Text);
@@ -44,8 +53,9 @@ namespace InsuranceHelper.Tests
                 Assert.Equal(new[] { "9003" }, sel.InsCompInfo.UserPwdList.Select(a => a.AccountID));
             }
             // the saved default address is used without asking, though the first address has two accounts
-            using (var sel = OpenSelector())
+            using (var closing = new Closing(OpenSelector()))
             {
+                var sel = closing.Form;
                 UI.Find<Button>(sel, "btnOk").PerformClick();
                 Assert.Equal("5002", sel.InsCompInfo.UrlId);
                 Assert.Equal(new[] { "9003" }, sel.InsCompInfo.UserPwdList.Select(a => a.AccountID));
@@ -55,8 +65,9 @@ namespace InsuranceHelper.Tests
         [Fact]
         public void CompanySelector_CompanyWithoutChannelsShowsItsMessageAndKeepsOkOff()
         {
-            using (var sel = OpenSelector())
+            using (var closing = new Closing(OpenSelector()))
             {
+                var sel = closing.Form;
                 UI.Find<ListBoxEx>(sel, "companyListBox").SelectedIndex = 5;
                 UI.Pump(() => UI.Find<ListBoxEx>(sel, "channelListBox").Items.Count == 0 && UI.Find<Label>(sel, "lbStatus").Text.StartsWith("渠道获取为空"));
                 Assert.False(UI.Find<Button>(sel, "btnOk").Enabled);
@@ -66,8 +77,9 @@ namespace InsuranceHelper.Tests
         [Fact]
         public void CompanySelector_ShowsThePlatformsMessageWhenItIsDown()
         {
-            using (var sel = new CompanySelector("1", "07101", "http://127.0.0.1:1/none"))
+            using (var closing = new Closing(new CompanySelector("1", "07101", "http://127.0.0.1:1/none")))
             {
+                var sel = closing.Form;
                 sel.Show();
                 UI.Pump(() => UI.Find<Label>(sel, "lbStatus").Text.StartsWith("连接业务平台失败"));
                 Assert.False(UI.Find<Button>(sel, "btnOk").Enabled);
