@@ -18,7 +18,12 @@ namespace InsuranceHelper
             btnAbout.Click += (s, e) => new About(Application.ProductVersion).ShowDialog(this);
             btnCompany.Click += (s, e) => ChangeCompany();
             btnAccount.Click += (s, e) => new AccountMng("update").Show(this);
-            btnHelp.Enabled = btnAbout.Enabled = btnCompany.Enabled = true;
+            btnCache.Click += (s, e) =>
+            {
+                btnCache.Enabled = false;
+                new SubmitWin_All { Handler = () => btnCache.Enabled = true }.Show(this);
+            };
+            btnHelp.Enabled = btnAbout.Enabled = btnCompany.Enabled = btnCache.Enabled = true;
             btnSelect.Click += (s, e) => new Select { Host = BaoDanGetter.getCurCompanyHostAddr(Doc.url), Doc = Doc }.Show(this);
             browser.DocumentComplete += (s, e) => OnDocumentComplete();
             browser.ObjectForScripting = new MyExtension(this);

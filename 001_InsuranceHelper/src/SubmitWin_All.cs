@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using InsuranceHelper.Database;
 using InsuranceHelper.webReferences;
-using MetroFramework.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ZXCL.WinFormUI;
@@ -356,6 +355,7 @@ namespace InsuranceHelper
                 {
                     list.Remove(t);
                 }
+                checkNo -= c;
             }
         }
 

@@ -14,8 +14,8 @@ namespace InsuranceHelper
             Margin = new Padding(0);
             var checkBox = new CheckBox { Name = "checkBox", Location = new Point(8, 4), Size = new Size(16, 16) };
             Controls.Add(checkBox);
-            int[] x = { 28, 175, 323, 405, 493 };
-            int[] w = { 145, 146, 80, 86, 140 };
+            int[] x = { 32, 179, 327, 409, 497 };
+            int[] w = { 145, 146, 80, 86, 136 };
             for (int i = 0; i < 5; i++)
             {
                 Controls.Add(new TextBox { Name = "textBox" + (i + 1), Location = new Point(x[i], 3), Size = new Size(w[i], 21), ReadOnly = true, BorderStyle = BorderStyle.None, BackColor = SystemColors.Window });
