@@ -141,12 +141,13 @@ namespace InsuranceHelper.Tests
         }
 
         [Fact]
-        public void SubmitWinNew_RefusesAWrongTypeAndAMissingSalesman()
+        public void Bridge_OpensSubmitWinNewWhichRefusesAWrongTypeAndAMissingSalesman()
         {
             var bridge = (MyExtension)win.browser.ObjectForScripting;
             MyApplication.CurInsCompInfo.ClientCode = "ya";
             bridge.Submit("TDAA2020301001", "PDAA2020301001", "0");
             var sub = Application.OpenForms.OfType<SubmitWinNew>().Single();
+            Assert.Equal(new[] { "TDAA2020301001", "PDAA2020301001", "商业险" }, new[] { UI.Find<TextBox>(sub, "tbTouBao").Text, UI.Find<TextBox>(sub, "tbBaoDan").Text, UI.Find<ComboBox>(sub, "cbType").Text });
             int saved = Platform.Server.Saved.Count;
             string refused = null;
             using (UI.AnswerMessageBox("OK", m => refused = m))
