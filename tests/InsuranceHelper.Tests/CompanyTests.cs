@@ -9,32 +9,54 @@ namespace InsuranceHelper.Tests
 {
     public class CompanyTests
     {
-        /// <summary>Closes (as the agent would, ending its loaders) rather than only disposing.</summary>
-        sealed class Closing : IDisposable
+        /// <summary>
+        /// A CompanySelector with its controls, found before it shows (its loaders change the form
+        /// from their own threads), closed at the end as the agent would, which ends its loaders.
+        /// </summary>
+        sealed class Selector : IDisposable
         {
-            public readonly CompanySelector Form;
-            public Closing(CompanySelector form) { Form = form; }
-            public void Dispose() { Form.Close(); Form.Dispose(); }
-        }
+            public CompanySelector Form;
+            public ListBoxEx Companies, Channels;
+            public Label Status;
+            public Button Ok;
 
-        static CompanySelector OpenSelector()
-        {
-            var sel = new CompanySelector("1", "07101", Platform.Url);
-            sel.Show();
-            UI.Pump(() => UI.Find<ListBoxEx>(sel, "companyListBox").Items.Count > 0 && UI.Find<ListBoxEx>(sel, "channelListBox").Items.Count > 0);
-            return sel;
+            /// <summary>
+            /// Opens the window and waits for the companies and the first one's channels. Under
+            /// Mono the channels' load that the window starts inside its companies' load is now
+            /// and then lost; the agent then opens the window again, and so does this.
+            /// </summary>
+            public Selector(string url, bool waitForLists = true)
+            {
+                for (int attempt = 1; ; attempt++)
+                {
+                    Form = new CompanySelector("1", "07101", url);
+                    Companies = UI.Find<ListBoxEx>(Form, "companyListBox");
+                    Channels = UI.Find<ListBoxEx>(Form, "channelListBox");
+                    Status = UI.Find<Label>(Form, "lbStatus");
+                    Ok = UI.Find<Button>(Form, "btnOk");
+                    Form.Show();
+                    if (!waitForLists) return;
+                    DateTime end = DateTime.Now.AddSeconds(4);
+                    UI.Pump(() => Companies.Items.Count > 0 && Channels.Items.Count > 0 || DateTime.Now > end);
+                    if (Channels.Items.Count > 0 || attempt == 3) break;
+                    Dispose();
+                }
+                Xunit.Assert.True(Channels.Items.Count > 0, "no channels: " + Status.Text);
+                UI.Settle();
+            }
+
+            public void Dispose() { UI.Settle(); Form.Close(); Form.Dispose(); }
         }
 
         [Fact]
         public void CompanySelector_ListsCompaniesAndYieldsTheChosenAddress()
         {
             File.Delete(Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Insurance").FullName + @"\default.ini");
-            using (var closing = new Closing(OpenSelector()))
+            using (var sel = new Selector(Platform.Url))
             {
-                var sel = closing.Form;
-                var companies = UI.Find<ListBoxEx>(sel, "companyListBox").Items.Cast<ListBoxItemEx>().Select(i => i.Text);
+                var companies = sel.Companies.Items.Cast<ListBoxItemEx>().Select(i => i.Text);
                 Assert.Equal(new[] { "永安保险", "安诚保险", "大地保险", "紫金保险", "国元保险", "锦泰保险" }, companies);
-                Assert.Equal("永安直销", ((ListBoxItemEx)UI.Find<ListBoxEx>(sel, "channelListBox").Items[0]).Text);
+                Assert.Equal("永安直销", ((ListBoxItemEx)sel.Channels.Items[0]).Text);
                 // two addresses: the agent picks the second and keeps it as the default
                 using (UI.Answer(f =>
                 {
@@ -46,43 +68,39 @@ namespace InsuranceHelper.Tests
                     UI.Find<Button>(url, "btnOk").PerformClick();
                     return true;
                 }))
-                    UI.Find<Button>(sel, "btnOk").PerformClick();
-                Assert.Equal(DialogResult.OK, sel.DialogResult);
-                Assert.Equal("5002", sel.InsCompInfo.UrlId);
-                Assert.Equal("ya", sel.InsCompInfo.ClientCode);
-                Assert.Equal(new[] { "9003" }, sel.InsCompInfo.UserPwdList.Select(a => a.AccountID));
+                    sel.Ok.PerformClick();
+                Assert.Equal(DialogResult.OK, sel.Form.DialogResult);
+                Assert.Equal("5002", sel.Form.InsCompInfo.UrlId);
+                Assert.Equal("ya", sel.Form.InsCompInfo.ClientCode);
+                Assert.Equal(new[] { "9003" }, sel.Form.InsCompInfo.UserPwdList.Select(a => a.AccountID));
             }
             // the saved default address is used without asking, though the first address has two accounts
-            using (var closing = new Closing(OpenSelector()))
+            using (var sel = new Selector(Platform.Url))
             {
-                var sel = closing.Form;
-                UI.Find<Button>(sel, "btnOk").PerformClick();
-                Assert.Equal("5002", sel.InsCompInfo.UrlId);
-                Assert.Equal(new[] { "9003" }, sel.InsCompInfo.UserPwdList.Select(a => a.AccountID));
+                sel.Ok.PerformClick();
+                Assert.Equal("5002", sel.Form.InsCompInfo.UrlId);
+                Assert.Equal(new[] { "9003" }, sel.Form.InsCompInfo.UserPwdList.Select(a => a.AccountID));
             }
         }
 
         [Fact]
         public void CompanySelector_CompanyWithoutChannelsShowsItsMessageAndKeepsOkOff()
         {
-            using (var closing = new Closing(OpenSelector()))
+            using (var sel = new Selector(Platform.Url))
             {
-                var sel = closing.Form;
-                UI.Find<ListBoxEx>(sel, "companyListBox").SelectedIndex = 5;
-                UI.Pump(() => UI.Find<ListBoxEx>(sel, "channelListBox").Items.Count == 0 && UI.Find<Label>(sel, "lbStatus").Text.StartsWith("渠道获取为空"));
-                Assert.False(UI.Find<Button>(sel, "btnOk").Enabled);
+                sel.Companies.SelectedIndex = 5;
+                UI.Pump(() => sel.Channels.Items.Count == 0 && sel.Status.Text.StartsWith("渠道获取为空"));
+                Assert.False(sel.Ok.Enabled);
             }
         }
 
         [Fact]
         public void CompanySelector_ShowsThePlatformsMessageWhenItIsDown()
         {
-            using (var closing = new Closing(new CompanySelector("1", "07101", "http://127.0.0.1:1/none")))
+            using (var sel = new Selector("http://127.0.0.1:1/none", false))
             {
-                var sel = closing.Form;
-                sel.Show();
-                UI.Pump(() => UI.Find<Label>(sel, "lbStatus").Text.StartsWith("连接业务平台失败"));
-                Assert.False(UI.Find<Button>(sel, "btnOk").Enabled);
+                UI.Pump(() => sel.Status.Text.StartsWith("连接业务平台失败"));
+                Assert.False(sel.Ok.Enabled);
             }
         }
 

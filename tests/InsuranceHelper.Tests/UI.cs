@@ -30,7 +30,7 @@ namespace InsuranceHelper.Tests
         }
 
         /// <summary>Runs the message loop until the condition holds (at most ten seconds).</summary>
-        public static void Pump(Func<bool> until)
+        public static void Pump(Func<bool> until, Func<string> state = null)
         {
             DateTime end = DateTime.Now.AddSeconds(10);
             while (!until() && DateTime.Now < end)
@@ -38,12 +38,14 @@ namespace InsuranceHelper.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            Assert(until());
+            Xunit.Assert.True(until(), "the window did not get there in time" + (state == null ? "" : ": " + state()));
         }
 
-        static void Assert(bool ok)
+        /// <summary>Runs the message loop a while, so the forms' own worker threads get to their end.</summary>
+        public static void Settle(int milliseconds = 300)
         {
-            Xunit.Assert.True(ok, "the window did not get there in time");
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            Pump(() => DateTime.Now > end);
         }
 
         public static IEnumerable<Control> All(Control c)

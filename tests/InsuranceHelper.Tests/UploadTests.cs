@@ -38,6 +38,13 @@ namespace InsuranceHelper.Tests
             return head + vars;
         }
 
+        static UploadTests()
+        {
+            // Mono loads NPOI's types once, while no other thread runs (loading them beside a
+            // running upload thread has crashed the runtime)
+            using (var ms = new MemoryStream()) new XSSFWorkbook().Write(ms);
+        }
+
         public UploadTests()
         {
             MyApplication.UserInfo = new ManInfo { manNo = "t-up-" + Guid.NewGuid().ToString("N"), manId = 7, name = "张三", deptId = "10" };
@@ -78,6 +85,7 @@ namespace InsuranceHelper.Tests
             UI.Find<TextBox>(select, "tbCarNo").Text = plate;
             UI.Find<Button>(select, "search").PerformClick();
             UI.Pump(() => Rows(select, "label2").Length == rows && Rows(select, "label2").All(l => l.Text != ""));
+            UI.Settle();
         }
 
         /// <summary>Picks the salesman found by the name, as the agent types it and presses Enter.</summary>
@@ -198,6 +206,8 @@ namespace InsuranceHelper.Tests
             string done = null;
             using (UI.AnswerMessageBox("OK", m => done = m))
                 UI.Pump(() => done != null);
+            // the upload thread ends after its message: let it go before the next test
+            UI.Settle();
             Assert.Contains("全部上传成功", done);
             Assert.Equal(new[] { "成功", "成功" }, new[] { Rows(select, "label2")[0].Text, Rows(select, "label2")[2].Text });
             Assert.Equal(saved + 2, Platform.Server.Saved.Count);
