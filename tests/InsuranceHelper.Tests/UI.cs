@@ -58,9 +58,9 @@ namespace InsuranceHelper.Tests
         }
 
         /// <summary>Answers the next window that opens for which answer returns true.</summary>
-        public static System.Windows.Forms.Timer Answer(Func<Form, bool> answer)
+        public static System.Windows.Forms.Timer Answer(Func<Form, bool> answer, int interval = 100)
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            var timer = new System.Windows.Forms.Timer { Interval = interval };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
@@ -102,7 +102,7 @@ namespace InsuranceHelper.Tests
                 box.Text = path;
                 ok.PerformClick();
                 return true;
-            });
+            }, 10);   // at once: under Xvfb, Mono's dialog breaks the next one if it has drawn its file list
         }
     }
 }
