@@ -82,7 +82,7 @@ namespace InsuranceHelper
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "SubmitWinForCatch";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "批量上传";
             this.Load += new System.EventHandler(this.SubmitWinForCatch_Load);
             this.ResumeLayout(false);

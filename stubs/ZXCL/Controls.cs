@@ -59,8 +59,14 @@ namespace ZXCL.WinFormUI
         public OpaqueLayer(int alpha, bool showLoadingImage)
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-            BackColor = Color.FromArgb(Math.Max(0, Math.Min(255, alpha * 255 / 100)), Color.White);
+            BackColor = Color.FromArgb(Math.Max(0, Math.Min(255, alpha)), Color.White);
             Text = showLoadingImage ? "加载中..." : "";
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Color.Black, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
     }
 }
