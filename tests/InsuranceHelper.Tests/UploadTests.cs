@@ -205,7 +205,7 @@ namespace InsuranceHelper.Tests
                 UI.Invoke(UI.Find<LinkLabel>(select, "lbAllSubmit"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
             string done = null;
             using (UI.AnswerMessageBox("OK", m => done = m))
-                UI.Pump(() => done != null);
+                UI.Pump(() => done != null, () => string.Join(",", Rows(select, "label2").Select(l => l.Text)) + " | " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "+" : "-"))));
             // the upload thread ends after its message: let it go before the next test
             UI.Settle();
             Assert.Contains("全部上传成功", done);
