@@ -23,7 +23,8 @@ namespace InsuranceHelper.Tests
             /// <summary>
             /// Opens the window and waits for the companies and the first one's channels. Under
             /// Mono the channels' load that the window starts inside its companies' load is now
-            /// and then lost; the agent then opens the window again, and so does this.
+            /// and then lost, or the window fails to show; the agent then opens it again, and so
+            /// does this.
             /// </summary>
             public Selector(string url, bool waitForLists = true)
             {
@@ -34,7 +35,17 @@ namespace InsuranceHelper.Tests
                     Channels = UI.Find<ListBoxEx>(Form, "channelListBox");
                     Status = UI.Find<Label>(Form, "lbStatus");
                     Ok = UI.Find<Button>(Form, "btnOk");
-                    Form.Show();
+                    try
+                    {
+                        Form.Show();
+                    }
+                    catch (NullReferenceException) when (attempt < 3)
+                    {
+                        // Mono's LinkLabel can fail to take the focus while the loader changes
+                        // the form from its thread; the agent opens the window again
+                        Dispose();
+                        continue;
+                    }
                     if (!waitForLists) return;
                     DateTime end = DateTime.Now.AddSeconds(4);
                     UI.Pump(() => Companies.Items.Count > 0 && Channels.Items.Count > 0 || DateTime.Now > end);
