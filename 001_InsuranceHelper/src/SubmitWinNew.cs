@@ -60,7 +60,6 @@ namespace InsuranceHelper
             lbBaoDan.Visible = tbBaoDan.Visible = config.ShowBaoDanNo;
             tbTouBao.Text = TouBaoNo;
             tbBaoDan.Text = BaoDanNo;
-            cbType.SelectedIndex = InsuranceType == "0" ? 0 : InsuranceType == "1" ? 1 : -1;
             tbYs.Text = PrintNo;
             InsCompInfo comp = MyApplication.CurInsCompInfo;
             lbItem.Visible = cbItem.Visible = btSearch.Visible = comp.ItemMatchType == "1";
@@ -74,11 +73,12 @@ namespace InsuranceHelper
                 companyName = comp.CompName, companyId = comp.CompId, clientCode = comp.ClientCode == "lpa" ? "pa" : comp.ClientCode,
                 channelId = comp.ChannelId, channelName = comp.ChannelName, UrlId = comp.UrlId, dealer = ""
             };
+            cbType.SelectedIndex = InsuranceType == "0" ? 0 : InsuranceType == "1" ? 1 : -1;
         }
 
         private void cbType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (Ext != null) Ext.insuranceType = cbType.SelectedIndex.ToString();
+            Ext.insuranceType = cbType.SelectedIndex.ToString();
         }
 
         private void btSubmit_Click(object sender, EventArgs e)
@@ -97,7 +97,6 @@ namespace InsuranceHelper
                 return;
             }
             if (!CheckChoice(MyApplication.CurInsCompInfo.ItemMatchType)) return;
-            Ext.insuranceType = type;
             Ext.printNo = tbYs.Text.Trim();
             Ext.fpNo = tbFp.Text.Trim();
             Ext.standNo = tbBc.Text.Trim();
