@@ -64,7 +64,6 @@ namespace InsuranceHelper
                 }
                 using (response)
                 {
-                    result.StatusCode = response.StatusCode;
                     result.Cookie = response.Headers["Set-Cookie"];
                     byte[] bytes;
                     using (MemoryStream ms = new MemoryStream())
@@ -141,7 +140,6 @@ namespace InsuranceHelper
     {
         public string Html { get; set; }
         public string Cookie { get; set; }
-        public HttpStatusCode StatusCode { get; set; }
     }
 
     public enum ResultType

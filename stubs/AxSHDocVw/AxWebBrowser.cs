@@ -82,7 +82,7 @@ namespace AxSHDocVw
             {
                 html = "<html><head><title>无法显示此页</title></head><body>" + WebUtility.HtmlEncode(url + ": " + ex.Message) + "</body></html>";
             }
-            var doc = new HTMLDocument(html, url) { cookie = GetCookie(url) };
+            var doc = new HTMLDocument(html, url);
             ((HTMLWindow)doc.parentWindow).external = ObjectForScripting;
             if (depth < 4)
             {

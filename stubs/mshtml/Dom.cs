@@ -20,10 +20,9 @@ namespace mshtml
         void setAttribute(string strAttributeName, object AttributeValue, int lFlags = 1);
         object getAttribute(string strAttributeName, int lFlags = 0);
         string innerHTML { get; set; }
-        string innerText { get; set; }
+        string innerText { get; }
         string outerHTML { get; }
-        string id { get; set; }
-        string tagName { get; }
+        string id { get; }
         object children { get; }
         void insertAdjacentHTML(string where, string html);
         IHTMLElement appendChild(IHTMLElement newChild);
@@ -62,9 +61,8 @@ namespace mshtml
 
     public interface IHTMLDocument2
     {
-        string title { get; set; }
+        string title { get; }
         string url { get; set; }
-        string cookie { get; set; }
         IHTMLElement body { get; }
         IHTMLElementCollection all { get; }
         FramesCollection frames { get; }
@@ -92,7 +90,6 @@ namespace mshtml
         }
 
         public string url { get; set; }
-        public string cookie { get; set; }
         public string URLUnencoded { get { return Uri.UnescapeDataString(url ?? ""); } }
         public FramesCollection frames { get; private set; }
         public IHTMLWindow2 parentWindow { get { return window; } }
@@ -103,11 +100,6 @@ namespace mshtml
             {
                 var t = Html.DocumentNode.SelectSingleNode("//title");
                 return t == null ? "" : HtmlEntity.DeEntitize(t.InnerText).Trim();
-            }
-            set
-            {
-                var t = Html.DocumentNode.SelectSingleNode("//title");
-                if (t != null) t.InnerHtml = HtmlEntity.Entitize(value);
             }
         }
 
@@ -206,10 +198,7 @@ namespace mshtml
         public string id
         {
             get { return Node.GetAttributeValue("id", ""); }
-            set { Node.SetAttributeValue("id", value); }
         }
-
-        public string tagName { get { return Node.Name.ToUpper(); } }
 
         public string innerHTML
         {
@@ -220,7 +209,6 @@ namespace mshtml
         public string innerText
         {
             get { return HtmlEntity.DeEntitize(Node.InnerText); }
-            set { Node.InnerHtml = HtmlEntity.Entitize(value); }
         }
 
         public string outerHTML { get { return Node.OuterHtml; } }
@@ -247,7 +235,7 @@ namespace mshtml
 
         public object getAttribute(string strAttributeName, int lFlags = 0)
         {
-            return strAttributeName == "text" ? Node.InnerText : Node.GetAttributeValue(strAttributeName, null);
+            return Node.GetAttributeValue(strAttributeName, null);
         }
 
         public object children
