@@ -1,3 +1,4 @@
+using InsuranceHelper.Entity;
 using mshtml;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

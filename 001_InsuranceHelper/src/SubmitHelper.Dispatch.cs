@@ -60,7 +60,7 @@ namespace InsuranceHelper
                 case "fb": AddButtonForFB(doc); break;
                 case "db": printForDB(doc); break;
                 case "sxbx": AddButtonForSX(doc); break;
-                case "gsc": printForGSC(doc); RewritePageGSC(doc); break;
+                case "gsc": printForGSC(doc); break;
                 case "hb": AddButtonForHB(doc); break;
                 case "xhb": AddButtonForXHB(doc); break;
                 case "axcx": AddButtonForAXCX(doc); break;
