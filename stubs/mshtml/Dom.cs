@@ -82,7 +82,8 @@ namespace mshtml
 
         public HTMLDocument(string html, string url)
         {
-            Html = new HtmlDocument();
+            // innerHTML/outerHTML give tag and attribute names in the case the page wrote them
+            Html = new HtmlDocument { OptionOutputOriginalCase = true };
             Html.LoadHtml(html ?? "");
             this.url = url;
             window = new HTMLWindow(this);

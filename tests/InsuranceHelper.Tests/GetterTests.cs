@@ -84,17 +84,20 @@ namespace InsuranceHelper.Tests
         }
 
         [Fact]
-        public void AC_UsesTheAuditedQueryPageTakenFromThePortal()
+        public void AC_QueriesByDateWithTheAuditedQueryPageInTheBrowser()
         {
             MyApplication.Pin_Getted = null;
-            Assert.Empty(Query("ac", "", "", "T0001", null));
-            MyApplication.Pin_Getted = "<data><dataObjs pageCount=\"1\" pageNo=\"1\"/><filters><filter name=\"TAppTmStart\" defaultValue=\"\"/><filter name=\"TAppTmEnd\" defaultValue=\"\"/><filter name=\"CDptCde\" defaultValue=\"\"/><filter name=\"CAppNo\" defaultValue=\"\"/></filters></data>";
-            MyApplication.OtherInfo = "<OPTION selected>3101 上海分公司</OPTION>";
+            Assert.Empty(Query("ac", "", "", "", new DateTime(2026, 12, 6)));
             Reply("pcis/policyQueryBizAction_qryUnderwirttenList/actionservice.ai", "{\"DATA\":[\"<data><dataObjs pageCount=\\\"1\\\" pageNo=\\\"1\\\"><dataObj>" +
                 "<attribute name=\\\"CAppNo\\\">T0001</attribute><attribute name=\\\"CPlyNo\\\">P0001</attribute><attribute name=\\\"CPlateNo\\\">沪A00001</attribute>" +
                 "<attribute name=\\\"CProdNo\\\">0360</attribute><attribute name=\\\"TAppTm\\\">2026-12-06</attribute></dataObj></dataObjs></data>\"]}");
-            var rows = Query("ac", "", "", "T0001", null);
-            Row(rows.Single(), "P0001", "沪A00001", "2026-12-06", "1");
+            using (var win = new MainWin())
+            {
+                PageTests.Load(win, "ac", "ac/index.html");
+                var rows = Query("ac", "", "", "", new DateTime(2026, 12, 6));
+                Row(rows.Single(), "P0001", "沪A00001", "2026-12-06", "1");
+                Assert.Contains(portal.Server.Log, l => l.StartsWith("POST /pcis/") && l.Contains("3101") && l.Contains("2026-12-06"));
+            }
         }
 
         [Fact]

@@ -8,7 +8,7 @@ namespace InsuranceHelper.Tests
     public class PageTests
     {
         /// <summary>Loads a portal page into the main window as the agent's browser would.</summary>
-        static HTMLDocument Load(MainWin win, string code, string page, bool allowPrintJS = true)
+        internal static HTMLDocument Load(MainWin win, string code, string page, bool allowPrintJS = true)
         {
             MyApplication.CustomizeInfo = new Customize { AllowPrintJS = allowPrintJS };
             MyApplication.CurInsCompInfo = new InsCompInfo { ClientCode = code };
