@@ -101,7 +101,7 @@ namespace InsuranceHelper
                                 + "&BIZ_SYNCH_NO="
                                 + "&BIZ_SYNCH_DESC="
                                 + "&BIZ_SYNCH_CONTINUE=false"
-                                + "&CUST_DATA=appNo=" + toubaodanNo + "###prodNo=" + prodNo2 + "###dptCde=###CAgtAgrNo=###readOnle=###CPlyNo=null###CAppTyp=A###NPrm=";
+                                + "&CUST_DATA=appNo=" + toubaodanNo2 + "###prodNo=" + prodNo2 + "###dptCde=###CAgtAgrNo=###readOnle=###CPlyNo=null###CAppTyp=A###NPrm=";
             // The two requests run one after the other on the calling thread. With the timeouts
             // set in post, each can block for up to about 100 s, so this method can freeze a
             // Windows Forms UI thread for minutes if called from it. The second request is sent
