@@ -106,37 +106,37 @@ xml=true";
                 MatchCollection toul =macth(unicodeHtml,tou[i].Value+"=\"","\";");
                 Console.WriteLine("试算单"+toul[0].Value);
                 MatchCollection shanal=macth(unicodeHtml,shang[i].Value+"=\"","\";");
-                Console.WriteLine("商业保单" + shanal[0].Value);
+                Console.WriteLine("商业保单" + firstValue(shanal));
                 MatchCollection jiaol = macth(unicodeHtml, jiao[i].Value + "=\"", "\";");
-                Console.WriteLine("交强保单" + jiaol[0].Value);
+                Console.WriteLine("交强保单" + firstValue(jiaol));
                 MatchCollection plcl=macth(unicodeHtml,plccha[i].Value+"=\"","\";");
                 Console.WriteLine("车牌" + plcl[0].Value);
                 MatchCollection ttiml=macth(unicodeHtml,tTime[i].Value+"=\"","\";");
                 Console.WriteLine("试算时间" + ttiml[0].Value);
                 MatchCollection shangDatel=macth(unicodeHtml,shangDate[i].Value+"=\"","\";");
-                Console.WriteLine("商业缴费时间" + shangDatel[0].Value);
+                Console.WriteLine("商业缴费时间" + firstValue(shangDatel));
                 MatchCollection jiaoDatel = macth(unicodeHtml, jiaoDate[i].Value + "=\"", "\";");
-                Console.WriteLine("交强缴费时间" + jiaoDatel[0].Value);
+                Console.WriteLine("交强缴费时间" + firstValue(jiaoDatel));
 
                 // One proposal can produce two rows: a commercial row ("0") if it has a commercial
                 // pay date, and a compulsory row ("1") if it has a compulsory pay date. Unpaid
                 // proposals produce none.
-                if (shangDatel[0].Value!="")
+                if (firstValue(shangDatel)!="")
                 {
                     SelectData sel = new SelectData();
                     sel.AppPolicyNo = toul[0].Value;
-                    sel.PolicyNo = shanal[0].Value;
+                    sel.PolicyNo = firstValue(shanal);
                     sel.CarNo = plcl[0].Value;
                     sel.InsuranceType = "0";
                     sel.OperationTime = ttiml[0].Value;
                     list.Add(sel);
                     
                 }
-                if (jiaoDatel[0].Value!="")
+                if (firstValue(jiaoDatel)!="")
                 {
                     SelectData sel = new SelectData();
                     sel.AppPolicyNo = toul[0].Value;
-                    sel.PolicyNo = jiaol[0].Value;
+                    sel.PolicyNo = firstValue(jiaol);
                     sel.CarNo = plcl[0].Value;
                     sel.InsuranceType = "1";
                     sel.OperationTime = ttiml[0].Value;
@@ -155,6 +155,10 @@ xml=true";
             MatchCollection match = reg.Matches(str);
 
             return match;
+        }
+        private static string firstValue(MatchCollection match)
+        {
+            return match.Count > 0 ? match[0].Value : "";
         }
         /// <summary>
         /// This sends a DWR plain-text body with no proxy, unlike get, which uses the configured
