@@ -185,10 +185,10 @@ namespace InsuranceHelper
                 foreach (JToken item in jao)
                 {
                     string ddeptCde = item["deptCde"].ToString();
-                    // Date range is fixed in the string, so only applications inside that window
-                    // are found by this path.
-                    String param1 = "pageSize=30&pageNo=1&count=0&maxPage=0&channelCode=&deptTeamCde={0}&plyNo={1}&queryTmType=tAppTm&tStartDate=2018-02-22&tEndDate=2018-03-01";
-                    param1 = string.Format(param1, ddeptCde, bandanNo);
+                    // Date range is today only, matching the first lookup, so only applications
+                    // made today are found by this path.
+                    String param1 = "pageSize=30&pageNo=1&count=0&maxPage=0&channelCode=&deptTeamCde={0}&plyNo={1}&queryTmType=tAppTm&tStartDate={2}&tEndDate={2}";
+                    param1 = string.Format(param1, ddeptCde, bandanNo, startDate);
 
                     String url3 = @"http://pcis.jtxt.ejintai.com/cbs_auto_policy/insure/query/queryInsurePolicy.do";
 
