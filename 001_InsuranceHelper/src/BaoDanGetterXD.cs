@@ -452,9 +452,9 @@ namespace InsuranceHelper
                 string resultMsg = jo["resultMsg"].ToString();
                 if (jo["resultMsg"].ToString() != "请求成功")
                 {
-                    // The breaks only leave the inner loop. All three scopes are always tried, so
-                    // the returned object holds scope 2 unless success came only at the last
-                    // organisation.
+                    // The inner break leaves the organisation loop and the check after it ends the
+                    // scope loop, so the returned object holds the scope and organisation that
+                    // succeeded.
                     for (int x = 0; x < 3; x++)
                     {
                         json["queryConfine"] = x.ToString();
@@ -467,6 +467,10 @@ namespace InsuranceHelper
                             {
                                 break;
                             }
+                        }
+                        if (jo["resultMsg"].ToString() == "请求成功")
+                        {
+                            break;
                         }
                     }
                 }
