@@ -221,7 +221,7 @@ namespace InsuranceHelper
             {
                 foreach (JObject jo in allResult)
                 {
-                    if (jo["syPlyNo"] != null)
+                    if (jo["syPlyNo"] != null && !string.IsNullOrEmpty(jo["syPlyNo"].ToString().Trim()))
                     {
                         SelectData sd = new SelectData();
                         sd.AppPolicyNo = jo["syAppNo"].ToString();
@@ -268,7 +268,7 @@ namespace InsuranceHelper
                     int chr1 = str[i];
                     if (chr1 > 127)
                     {
-                        outStr += "\\u" + chr1.ToString("x");
+                        outStr += "\\u" + chr1.ToString("x4");
                     }
                     else
                     {
