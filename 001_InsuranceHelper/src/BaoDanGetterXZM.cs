@@ -35,7 +35,13 @@ namespace InsuranceHelper
             string comCode = isYanzheng["comCode"].ToString();
             string baodanInfo = getPolicyNoInfo(isYanzheng, no);
             JObject obj = JObject.Parse(baodanInfo);
-            string contractMainNo = JArray.Parse(obj["business"].ToString())[0]["contractMainNo"].ToString();
+            JToken business = obj["business"];
+            if (business == null || !business.HasValues)
+            {
+                System.Windows.Forms.MessageBox.Show("获取错误，请注意查看上传保单号或者险种信息是否正确", "提示");
+                return baodanInfo;
+            }
+            string contractMainNo = JArray.Parse(business.ToString())[0]["contractMainNo"].ToString();
             string baodanInfoParam = "{{\"head\":{{\"transCode\":\"UseBusiness\",\"transType\":\"Req\",\"token\":\"{0}\",\"source\":\"2\"}},\"contractNo\":\"{1}\",\"businessType\":\"P\",\"endorType\":\"\",\"loginCom\":\"{2}\"}}";
             baodanInfoParam = string.Format(baodanInfoParam, token, contractMainNo, comCode);
             baodanInfoParam = Encode(baodanInfoParam);
@@ -43,7 +49,7 @@ namespace InsuranceHelper
             if (json.Length < 500)
             {
                 JObject jsonObject = JObject.Parse(json);
-                string newToken = jsonObject["token"].ToString();
+                string newToken = (string)jsonObject.SelectToken("head.token");
                 System.Windows.Forms.MessageBox.Show("获取错误，请注意查看上传保单号或者险种信息是否正确", "提示");
             }
             return json;
