@@ -728,10 +728,10 @@ namespace InsuranceHelper
         /// <returns></returns>
         public static string getXuBaoInfoNew(string hostaddr, string vin)
         {
-            // The body carries only paging, so this lists the first 20 renewal records regardless
-            // of vin.
+            // The body carries paging and the vin, so this lists the first 20 renewal records for
+            // that vehicle.
             string url = @"http://" + hostaddr + "//prpall/business/selectRenewal.do?pageSize=20&pageNo=1";
-            string parms = "pageSize=20&pageNo=1";
+            string parms = "pageSize=20&pageNo=1&prpCrenewalVo.vinNo=" + HttpUtility.UrlEncode(vin);
             var result = post(url, parms);
             return result;
         }
