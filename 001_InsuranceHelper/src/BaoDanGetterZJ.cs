@@ -245,11 +245,10 @@ namespace InsuranceHelper
                     preUrl = preUrl.Replace("@param", param);
                     preUrl = preUrl.Replace("@pageCount", pageCount);
                     preUrl = preUrl.Replace("@code", code);
-                    preUrl = preUrl.Replace("@operatecode", operaroCode);
-                    preUrl = preUrl.Replace("@handlecode", hand1code);
-                    // Later pages always go to this fixed host, whatever host the first query
-                    // used.
-                    string url = "http://prpall01.zking.com:8001/prpall/0501/cb/UIPolicy0501QueryList.jsp";
+                    preUrl = preUrl.Replace("@operatecode", hand1code);
+                    preUrl = preUrl.Replace("@handlecode", operaroCode);
+                    // Later pages go to the same host the first query used.
+                    string url = "http://" + new Uri(htmlUrl).Authority + "/prpall/0501/cb/UIPolicy0501QueryList.jsp";
                     for (int i = 2; i <= intpageCount; i++)
                     {
                         string urlparam = string.Format(preUrl, i);
