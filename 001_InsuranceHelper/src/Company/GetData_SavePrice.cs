@@ -333,7 +333,7 @@ namespace InsuranceHelper.Company
                   info.recognizee.proCode = ''; //省份编码
                   info.recognizee.cityCode = '';//城市编码
                   info.recognizee.linkAddress = response.result.insuredVo.address;//详细地址
-                  info.recognizee.customerType = '0';   //身份类型 1投保人,2被保人
+                  info.recognizee.customerType = '2';   //身份类型 1投保人,2被保人
                   info.recognizee.isVhlOwner = (info.inquiryTargetManual.ownerCertNo == info.recognizee.customerCardId)
                     && (info.inquiryTargetManual.ownerName == info.recognizee.customerName) == 1 ? 1 : 0; //是否同车主 1是,0否
                   window.top.myExtension.SavePricePA(decodeUnicode(JSON.stringify(info)),'tpy');
