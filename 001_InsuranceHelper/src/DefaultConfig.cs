@@ -11,12 +11,12 @@ namespace InsuranceHelper
     public  class DefaultConfig
     {
         /// <summary>
-        /// Both fields are static, so every instance shares them. findUserConfig only fills a field
-        /// that is still null, so once they are set, later instances keep the loaded data even when
-        /// built with another manNo.
+        /// userConfig is static, so every instance shares it, while config belongs to each instance.
+        /// findUserConfig only fills a field that is still null, so once userConfig is set, later
+        /// instances keep the loaded data and take their own manNo's entry from it.
         /// </summary>
         private static UserConfig userConfig;
-        private static Config config;
+        private Config config;
         private string manNo = "";
         private string fullFileName = "";
         
@@ -43,7 +43,7 @@ namespace InsuranceHelper
             {
                   // If loading fails (for example, unreadable XML), the file is deleted and
                   // loading runs again. With the file gone, a fresh empty set is built. Any second
-                  // failure is swallowed, and the instance then works with whatever the static
+                  // failure is swallowed, and the instance then works with whatever the
                   // fields already hold.
                   findUserConfig();
             }

@@ -9,11 +9,10 @@ namespace InsuranceHelper.Tests
 {
     public class ConfigTests
     {
-        /// <summary>A new start of the program: DefaultConfig's shared fields are empty again.</summary>
+        /// <summary>A new start of the program: DefaultConfig's shared field is empty again.</summary>
         internal static void RestartDefaultConfig()
         {
-            foreach (var name in new[] { "userConfig", "config" })
-                typeof(DefaultConfig).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(DefaultConfig).GetField("userConfig", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         [Fact]
