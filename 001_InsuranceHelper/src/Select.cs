@@ -981,7 +981,7 @@ namespace InsuranceHelper
                         MyApplication.curBigProposalNo = list[i].BigProposalNo; 
                         // A type containing "1" fills the 交强险 number and clears the 商业险 one, and
                         // any other type does the reverse. Only one of the two is set per upload.
-                        if (type.Contains("1"))
+                        if (type != null && type.Contains("1"))
                         {
                             MyApplication.curJqxbandanNo = no;
                             MyApplication.curSybaodanNo = "";
