@@ -183,9 +183,8 @@ namespace InsuranceHelper
                         if (returnValue == '1') {
                             //青岛保单打印验证：[打印电子保单前，需要效验是否已经打印了纸质保单]
                             if ('84' == subSidiary || '83' == subSidiary) {
-                                var if_true = window.open('/pcis/core/jsp/vch/print/policyprint.jsp');
+                                var if_true = helper.showModal('/pcis/core/jsp/vch/print/elepolicyconfirm.jsp', '', 200, 60, true, '');
                                 //helper.showModal('/pcis/core/jsp/vch/print/elepolicyconfirm.jsp', '', 200, 60, true, '');
-                                alert(if_true);
                                 if (if_true == null) {
                                     return;
                                 }
@@ -398,7 +397,7 @@ namespace InsuranceHelper
     var timer = setInterval(function () {
         var frame = window.frames[0];
         if ('undefined' != typeof frame && 'undefined' != typeof frame.document && 'undefined' != typeof $) {
-           alert($('#iframe1').contents().find('body')[0].outerHTML)  
+           add();
         }
 
     }, 2000)
@@ -518,6 +517,10 @@ namespace InsuranceHelper
                 return;
             }
             HTMLDocument doc1 = (frame1.document) as HTMLDocument;
+            if (doc1.frames.length < 1)
+            {
+                return;
+            }
             object index1 = 0;
             IHTMLWindow2 frame2 = doc1.frames.item(ref index1) as IHTMLWindow2;
             if (frame2 == null)
@@ -525,6 +528,10 @@ namespace InsuranceHelper
                 return;
             }
             HTMLDocument doc2 = (frame2.document) as HTMLDocument;
+            if (doc2.frames.length < 1)
+            {
+                return;
+            }
             object index2 = 0;
             IHTMLWindow2 frame3 = doc2.frames.item(ref index2) as IHTMLWindow2;
             if (frame3 == null)
