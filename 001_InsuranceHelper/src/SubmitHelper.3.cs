@@ -702,7 +702,8 @@ table.insertAdjacentHTML('beforeBegin', ""<input type='button' value='显示提�
         var inputs = CheckDiv.getElementsByTagName('input');
         for (var i = 0; i < inputs.length; i++) {
             if (inputs[i].checked == true) {
-                var ctrs = CheckDiv.rows[i + 1];
+                var ctrs = inputs[i].parentElement;
+                while (ctrs.tagName != 'TR') { ctrs = ctrs.parentElement; }
                 var ctds = ctrs.cells;
                 var ctbdNo = ctds[1].innerText;
                 var cbdNo = ctds[3].innerText;
