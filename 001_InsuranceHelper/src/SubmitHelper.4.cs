@@ -333,7 +333,7 @@ search.onclick = function () {
             }
 
             var doc0 = iw.document as mshtml.HTMLDocument;
-            if (doc0 == null && !doc0.title.Equals("投保跟踪"))
+            if (doc0 == null || !doc0.title.Equals("投保跟踪"))
             {
                 return;
             }
@@ -410,7 +410,7 @@ search.onclick = function () {
         private void WebBrowser_BeforeNavigate2(Object pDisp, ref Object URL, ref Object Flags, ref Object TargetFrameName,
             ref Object PostData, ref Object Headers, ref bool Cancel)
         {
-            string strPostData = Encoding.ASCII.GetString(PostData as byte[]);
+            string strPostData = PostData is byte[] ? Encoding.ASCII.GetString((byte[])PostData) : string.Empty;
         }
 
         //平安健康险   重写 首页的 弹窗方法  
