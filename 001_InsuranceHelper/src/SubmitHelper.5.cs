@@ -361,7 +361,7 @@ namespace InsuranceHelper
           info.carInfo.personnelName = $(frame.document).find('input[ng-model=\'personnelInfo.personnelName\']').val(); //行驶证车主姓名
           // info.carInfo.certificateTypeCode = $(frame.document).find('input[ng-model='personnelInfo.certificateTypeCode']').val(); //行驶证车主证件类型
           // info.carInfo.certificateNo = $(frame.document).find('input[ng-model='personnelInfo.certificateTypeNo']').val();//行驶证车主证件号码
-          info.carInfo.sexCode = $(frame.document).find('input[ng-model=\'personnelInfo.sexCode\']').val(); //性别 F女 M男
+          info.carInfo.sexCode = $(frame.document).find('input[ng-model=\'personnelInfo.sexCode\']:checked').val(); //性别 F女 M男
           info.carInfo.birthday = $(frame.document).find('input[ng-model=\'personnelInfo.birthday\']').val(); //行驶证车主出生日期
           // info.carInfo.nationality= $(frame.document).find('input[ng-model='personnelInfo.nationality']').val();  //国籍
           // info.carInfo.professionCode1= $(frame.document).find('input[ng-model='personnelInfo.professionCode1']').val();  //职业类型1
@@ -379,7 +379,7 @@ namespace InsuranceHelper
           //alert(inquiryTargetManual.usageAttribute);
           inquiryTargetManual.fstRegNo = scope.veh.firstRegisterDate; //初登日期
           inquiryTargetManual.ownerName = $(frame.document).find('input[ng-model=\'personnelInfo.personnelName\']').val();//车主姓名
-          inquiryTargetManual.vehicleName = $(frame.document).find('select[id=\'autoModelCode\'][ng-model=\'veh.autoModelCode\']').text();   //车型名称 (厂牌车型)
+          inquiryTargetManual.vehicleName = $(frame.document).find('select[id=\'autoModelCode\'][ng-model=\'veh.autoModelCode\'] option:selected').text();   //车型名称 (厂牌车型)
           inquiryTargetManual.showCirAutoModelCode = scope.ctrl.showCirAutoModelCode;//平台车型代码
           inquiryTargetManual.seatNum = scope.veh.vehicleSeats; //核定座位数
           inquiryTargetManual.displacement = scope.veh.exhaustCapability; //排量
