@@ -101,7 +101,7 @@ namespace InsuranceHelper
             }
 
             HTMLDocument contentDoc = win.document as HTMLDocument;
-            if (contentDoc == null && !contentDoc.title.Equals("投保单显示列表"))
+            if (contentDoc == null || !contentDoc.title.Equals("投保单显示列表"))
             {
                 return;
             }
@@ -374,7 +374,7 @@ addBtn();
                 return;
             }
             HTMLDocument contentDoc = win.document as HTMLDocument;
-            if (contentDoc == null && !(contentDoc.title).Equals("投保单显示列表"))
+            if (contentDoc == null || !(contentDoc.title).Equals("投保单显示列表"))
             {
                 return;
             }
@@ -443,9 +443,21 @@ addBtn();
                 return;
             }
             //这里的.frames是指doc中的frame节点
+            if (doc.frames.length < 5)
+            {
+                return;
+            }
             IHTMLWindow2 win = doc.frames.item(4) as IHTMLWindow2;
+            if (win == null)
+            {
+                return;
+            }
 
             HTMLDocument contentDoc = win.document as HTMLDocument;
+            if (contentDoc == null)
+            {
+                return;
+            }
 
             // Only the print settings page has the fm fields used below.
             if (!(contentDoc.title).Equals("打印设置页面"))
@@ -508,10 +520,22 @@ addBtn();
         /// <param name="doc"></param>
         private static void openPostWindowJSForYG(HTMLDocument doc)
         {
-            // Frame 4 is read without a count or null check here.
+            // Frame 4 is read only when the page has enough frames and it holds a document.
+            if (doc.frames.length < 5)
+            {
+                return;
+            }
             IHTMLWindow2 win = doc.frames.item(4) as IHTMLWindow2;
+            if (win == null)
+            {
+                return;
+            }
 
             HTMLDocument contentDoc = win.document as HTMLDocument;
+            if (contentDoc == null)
+            {
+                return;
+            }
 
             string docurl = (contentDoc.url).ToString();
 
@@ -707,7 +731,7 @@ addBtn();
                 return;
             }
             HTMLDocument contentDoc = win.document as HTMLDocument;
-            if (contentDoc == null && !(contentDoc.title).Equals("投保单显示列表"))
+            if (contentDoc == null || !(contentDoc.title).Equals("投保单显示列表"))
             {
                 return;
             }
