@@ -460,8 +460,7 @@ function page() {
                     return;
                 }
             }
-            // Index 1 needs at least 2 frames at the top level; the inner frame count is not
-            // checked.
+            // Index 1 needs at least 2 frames at the top level and inside frame 1.
             var len = doc.frames.length;
             if (len < 2)
             {
@@ -472,12 +471,24 @@ function page() {
 
             object index = 1;
             var f = frames0.item(ref index) as IHTMLWindow2;
+            if (f == null)
+            {
+                return;
+            }
             var doc1 = f.document as HTMLDocument;
 
             var frames1 = doc1.frames;
+            if (frames1.length < 2)
+            {
+                return;
+            }
 
             index = 1;
             var f1 = frames1.item(ref index) as IHTMLWindow2;
+            if (f1 == null)
+            {
+                return;
+            }
             var doc2 = f1.document as HTMLDocument;
 
 
