@@ -579,8 +579,10 @@ addBtn();
 
         var times=0;
         function addbtn() {
-            if (times >= 10)
+            if (times >= 10) {
+                times = 0;
                 return;
+            }
             setTimeout(function () {
                 var table = document.frames['QueryResultFrame'].document.getElementById('ResultTable');
                 if(table!=null && table.rows.length>1) {
