@@ -666,7 +666,7 @@ addBtn();
             // The hook is limited to the portal host and the 投保单显示列表 page in the seventh frame.
             if (!doc.url.Contains("10.1.19.113"))
                 return;
-            if (doc.frames.length < 6)
+            if (doc.frames.length < 7)
                 return;
             var frams = doc.frames;
             var childFrame = frams.item(6) as IHTMLWindow2;
