@@ -485,9 +485,12 @@ if(btn && !btn_)
         //退出按钮的问题  左上角红X是被限制的
         public static void invalidExitForRBWW(mshtml.HTMLDocument doc)
         {
-            // This assumes the first frame exists. Unlike the other entry points, there is no
-            // frame count check before the index.
+            // Documents without frames are left alone; only the first frame is handled.
             var frames = doc.frames;
+            if (frames.length < 1)
+            {
+                return;
+            }
 
             mshtml.IHTMLWindow2 frame;
 
