@@ -550,6 +550,7 @@ namespace InsuranceHelper
         /// </summary>
         private void btCancel_Click(object sender, EventArgs e)
         {
+            list[selectedId].Ext = JsonConvert.SerializeObject(selectedExt);
             pl.Visible = false;
             plView.Enabled = true;
         }
