@@ -47,14 +47,14 @@ namespace InsuranceHelper.Tests
             return UI.Find<Panel>(all, "plView").Controls["2026-12-14 10:00:0" + id];
         }
 
-        static void Edit(SubmitWin_All all, string id, string salesman, int type)
+        static void Edit(SubmitWin_All all, string id, string salesman, int type, string button = "btOK")
         {
             ((Button)Row(all, id).Controls["btn"]).PerformClick();
             var cbMan = UI.Find<ComboBox>(all, "cbMan");
             cbMan.Text = salesman;
             UI.Invoke(all, "cbMan_KeyDown", cbMan, new KeyEventArgs(Keys.Enter));
             UI.Find<ComboBox>(all, "cbTpye").SelectedIndex = type;
-            UI.Find<Button>(all, "btOK").PerformClick();
+            UI.Find<Button>(all, button).PerformClick();
         }
 
         static void Upload(SubmitWin_All all)
@@ -80,6 +80,18 @@ namespace InsuranceHelper.Tests
             all.Close();
             Assert.True(win.btnCache.Enabled);
             Assert.Equal(new[] { "PB" + n }, new CacheData(MyApplication.UserInfo.manNo).Read().Values.Select(r => r.PolicyNo));
+        }
+
+        [Fact]
+        public void CancelledEditKeepsThePickedSalesmanOnly()
+        {
+            var all = Open();
+            Edit(all, "A", "李", 1, "btCancel");
+            ((CheckBox)Row(all, "A").Controls["checkBox"]).Checked = true;
+            Upload(all);
+            Assert.Null(Row(all, "A"));
+            var ext = Platform.Server.Saved.Last().Item3;
+            Assert.Equal(new[] { "303", "0" }, new[] { (string)ext["salesManId"], (string)ext["insuranceType"] });
         }
 
         [Fact]

@@ -41,7 +41,9 @@ namespace InsuranceHelper.Tests
         {
             Reply("carQuoteSystem/dwr/exec/SsproposalSearchTool.query.dwr",
                 "var s0={};s0.ssproposalNo=s1;s0.busPolicyNo=s2;s0.bzPolicyNo=s3;s0.licenseNo=s4;s0.ssproposalTime=s5;s0.payDate=s6;s0.bzpayDate=s7;" +
-                "var s1=\"T2026001\";var s2=\"PS2026001\";var s3=\"PJ2026001\";var s4=\"\\u7ca4A12345\";var s5=\"2026-12-01\";var s6=\"2026-12-01\";var s7=\"2026-12-02\";");
+                "var s1=\"T2026001\";var s2=\"PS2026001\";var s3=\"PJ2026001\";var s4=\"\\u7ca4A12345\";var s5=\"2026-12-01\";var s6=\"2026-12-01\";var s7=\"2026-12-02\";" +
+                // an unpaid proposal: no policy numbers, no pay dates
+                "var s8={};s8.ssproposalNo=s9;s8.busPolicyNo=null;s8.bzPolicyNo=null;s8.licenseNo=s4;s8.ssproposalTime=s5;s8.payDate=null;s8.bzpayDate=null;var s9=\"T2026002\";");
             var rows = Query("gy", "王小明", "", "", null);
             Assert.Equal(2, rows.Count);
             Row(rows[0], "PS2026001", "粤A12345", "2026-12-01", "0");
@@ -103,15 +105,22 @@ namespace InsuranceHelper.Tests
         [Fact]
         public void ZJ_PolicyListPage()
         {
-            Reply("prpall/UICentralControl", "<html><body><input name='PageCount' value='1'>" +
+            Reply("prpall/UICentralControl", "<html><body><input name='PageCount' value='2'>" +
                 "<input name='WherePart' value=\"prpcmain.ComCode = '32' prpcmain.OperatorCode = 'A1' prpcmain.Handler1Code = 'H1'\"><table>" +
                 "<tr><td>保单号</td></tr>" +
                 "<tr><td>P0590ZJ001</td><td>x</td><td>苏A12345</td><td></td><td></td><td></td><td></td><td>2026-12-07</td></tr>" +
                 "<tr><td>P0501ZJ002</td><td>x</td><td>苏A12345</td><td></td><td></td><td></td><td></td><td>2026-12-07</td></tr>" +
                 "<tr><td>共2条</td></tr></table></body></html>");
+            Reply("prpall/0501/cb/UIPolicy0501QueryList.jsp", "<html><body><table><tr><td>保单号</td></tr>" +
+                "<tr><td>P0501ZJ003</td><td>x</td><td>苏A12345</td><td></td><td></td><td></td><td></td><td>2026-12-06</td></tr>" +
+                "<tr><td>共3条</td></tr></table></body></html>");
             var rows = Query("zj", "", "苏A12345", "", null);
             Row(rows[0], "P0590ZJ001", "苏A12345", "2026-12-07", "1");
             Row(rows[1], "P0501ZJ002", "苏A12345", "2026-12-07", "0");
+            // the second page comes from the same portal, with the first page's operator and handler
+            Row(rows[2], "P0501ZJ003", "苏A12345", "2026-12-06", "0");
+            Assert.Contains(portal.Server.Log, l => l.StartsWith("POST /prpall/0501/cb/UIPolicy0501QueryList.jsp") &&
+                l.Contains("PageNum=2") && l.Contains("OperatorCode = 'A1'") && l.Contains("Handler1Code = 'H1'"));
         }
     }
 }

@@ -44,6 +44,19 @@ namespace InsuranceHelper.Tests
         }
 
         [Fact]
+        public void Dispatcher_LeavesPagesOfAnotherLayoutAlone()
+        {
+            using (var win = new MainWin())
+            {
+                // a page without frames
+                foreach (var code in new[] { "xzbtf", "yg" })
+                    Assert.Null(Load(win, code, "blank.html").getElementById("bxzsjs"));
+                // a first frame that is not the 投保跟踪 page
+                Assert.DoesNotContain("bxtxIsCompleteAddBtn", Frame(Load(win, "pa", "ya/print.html"), 0).body.innerHTML);
+            }
+        }
+
+        [Fact]
         public void PrintHelper_LeavesThePageAloneWhenPrintJSIsOff()
         {
             using (var win = new MainWin())
