@@ -97,7 +97,7 @@ namespace InsuranceHelper
             {
                 for (int i = 0; i < str.Length; i++)
                 {
-                    int chrValue = (int)str[i];
+                    int chrValue = str[i];
                     if (chrValue > 127)
                     {
                         result = result + @"\u" + chrValue.ToString("x4");

@@ -63,7 +63,7 @@ namespace InsuranceHelper
             char insert;
             string strChar = "jsfklashfkbklfdhslkfhlksfd";
             int baseInt = new Random().Next(0, 10);
-            insert = (char)strChar[baseInt];
+            insert = strChar[baseInt];
             base64Str = old.Substring(0, 2) + insert + old.Substring(insertAtIndex[0], 3) + insert + old.Substring(insertAtIndex[1], 3) + insert + old.Substring(insertAtIndex[2], 2) + insert + old.Substring(insertAtIndex[3], 5) + insert+ old.Substring(insertAtIndex[4]);
             return base64Str;
         }
@@ -112,7 +112,7 @@ namespace InsuranceHelper
             {
                 for (int i = 0; i < str.Length; i++)
                 {
-                    int ch = (int)str[i];
+                    int ch = str[i];
                     if (ch > 127)
                     {
                         ustr += "\\u" + ch.ToString("x");

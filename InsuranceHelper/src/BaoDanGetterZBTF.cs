@@ -659,7 +659,7 @@ namespace InsuranceHelper
             HtmlNode node11 = doc11.GetElementbyId("projectCode");
             // The project code is taken from the fifth attribute (index 4) of the element, so it
             // depends on the order of attributes in the server's markup.
-            string projectCodeOld = node11.Attributes[4].Value.ToString();
+            string projectCodeOld = node11.Attributes[4].Value;
             string projectCode = "";
             // The code lookup is made only when the page carries a project code. Otherwise
             // projectCode1 stays an empty string.
@@ -670,7 +670,7 @@ namespace InsuranceHelper
                 HtmlNode node22 = doc22.GetElementbyId("prpCmain.comCode");
                 // The organisation code also comes from the fifth attribute of its element. It is
                 // passed to the lookup as its otherCondition.
-                var comCode = node22.Attributes[4].Value.ToString();
+                var comCode = node22.Attributes[4].Value;
                 projectCode = getProjectCode1(hostaddr, projectCodeOld, comCode);
             }
 

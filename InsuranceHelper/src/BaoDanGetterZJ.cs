@@ -196,9 +196,9 @@ namespace InsuranceHelper
                 HtmlAgilityPack.HtmlDocument htmlDocument = new HtmlAgilityPack.HtmlDocument();
                 htmlDocument.LoadHtml(jsonResult);
                 //总页数
-                string pageCount = htmlDocument.DocumentNode.SelectSingleNode(@"//input[@name='PageCount']").Attributes["value"].Value.ToString();
+                string pageCount = htmlDocument.DocumentNode.SelectSingleNode(@"//input[@name='PageCount']").Attributes["value"].Value;
                 //长难字符串
-                string wherePart = htmlDocument.DocumentNode.SelectSingleNode(@"//input[@name='WherePart']").Attributes["value"].Value.ToString();
+                string wherePart = htmlDocument.DocumentNode.SelectSingleNode(@"//input[@name='WherePart']").Attributes["value"].Value;
                 // Each match takes the text between the quoted prefix and the next quote; if
                 // WherePart lacks one, [0] throws.
                 MatchCollection comcode = match(wherePart, @"prpcmain.ComCode = '", @"'");

@@ -353,7 +353,7 @@ addBtn();
             // and `$$cherry` existing as globals in frame 4.
             openPostWindowJSForYG(doc);
             // Only these two hosts get list buttons.
-            if (!(doc.url as string).Contains("wwcd.sinosig.com") && !(doc.url as string).Contains("cyb.sinosig.com"))
+            if (!doc.url.Contains("wwcd.sinosig.com") && !doc.url.Contains("cyb.sinosig.com"))
             {
                 return;
             }
@@ -365,7 +365,7 @@ addBtn();
             // Frame 5 is used by default, but the first host puts the list one level higher, in
             // frame 4.
             IHTMLWindow2 win = doc.frames.item(5) as IHTMLWindow2;
-            if ((doc.url as string).Contains("wwcd.sinosig.com"))
+            if (doc.url.Contains("wwcd.sinosig.com"))
             {// old:/prpall/ 3level frame / new.old:/mdm/ one less, somehow ajax got directly loaded
                 win = doc.frames.item(4) as IHTMLWindow2;
             }
@@ -540,7 +540,7 @@ addBtn();
             string docurl = (contentDoc.url).ToString();
 
             // The override applies only to the proposal search route.
-            if (!(contentDoc.url as string).Contains("router=proposalSearch"))
+            if (!contentDoc.url.Contains("router=proposalSearch"))
             {
                 return;
             }
@@ -632,7 +632,7 @@ addBtn();
         public static void AddButtonForDH(HTMLDocument doc)
         {
             // Only this host gets list buttons and print hooks.
-            if (!(doc.url as string).Contains("121.14.103.43"))
+            if (!doc.url.Contains("121.14.103.43"))
             {
                 return;
             }
@@ -711,7 +711,7 @@ addBtn();
         {
             // The print hook runs first. It has its own stricter host check.
             printForZJ(doc);
-            if (!(doc.url as string).Contains("zking.com"))
+            if (!doc.url.Contains("zking.com"))
             {
                 return;
             }
@@ -722,7 +722,7 @@ addBtn();
                 return;
             }
             IHTMLWindow2 win = doc.frames.item(4) as IHTMLWindow2;
-            if ((doc.url as string).Contains("wwcd.sinosig.com"))
+            if (doc.url.Contains("wwcd.sinosig.com"))
             {
                 win = doc.frames.item(4) as IHTMLWindow2;
             }
@@ -791,7 +791,7 @@ addBtn();
                 return;
             }
             // Only the prpall path on port 8001 of this host has the print page.
-            if (!(doc.url as string).Contains("zking.com:8001/prpall"))
+            if (!doc.url.Contains("zking.com:8001/prpall"))
             {
                 return;
             }

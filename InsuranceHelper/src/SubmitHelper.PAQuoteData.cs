@@ -21,7 +21,7 @@ namespace InsuranceHelper
         {
 
             // With no frames, frames.item(0) below would have nothing to return.
-            if (((mshtml.IHTMLFramesCollection2)doc.frames).length < 1)           //访问不到窗体               
+            if (doc.frames.length < 1)           //访问不到窗体               
             {
                 return;        //直接out
             }
