@@ -226,7 +226,6 @@ namespace InsuranceHelper
                         SelectData sd = new SelectData();
                         sd.AppPolicyNo = jo["syAppNo"].ToString();
                         sd.PolicyNo = jo["syPlyNo"].ToString();
-                        if (string.IsNullOrEmpty(sd.PolicyNo.Trim())) continue;
 
                         sd.CarNo = jo["licenseNo"].ToString();
                         if (string.IsNullOrEmpty(sd.CarNo.Trim()))
