@@ -18,9 +18,12 @@ namespace InsuranceHelper
             } else if(!string.IsNullOrEmpty(jqxbaodanNo))
             {
                 Url = string.Format(Url, jqxbaodanNo, jqxbaodanNo.Substring(5, 4));
+            } else
+            {
+                // The page shows a policy: with only the application number there is none to ask for.
+                return string.Empty;
             }
 
-            // If both numbers are empty the template is requested with its placeholders unfilled.
             string Html = get(Url);
 
             return Html;

@@ -72,7 +72,7 @@ namespace InsuranceHelper
         public static string getDetailInfo(string host, string toubaodanNo, string syxbaodanNo, string jqxbaodanNo)
         {
             // The product folder is characters 2 to 5 of the policy number. With both numbers
-            // empty the placeholders stay unfilled.
+            // empty nothing is asked for.
             string url = "http://"+host+"/prpall/{0}/tbcbpg/UIPrPoEn{0}Show.jsp?BIZTYPE=POLICY&BizNo={1}&SHOWTYPE=SHOW";
             if(!string.IsNullOrEmpty(syxbaodanNo))
             {
@@ -81,6 +81,10 @@ namespace InsuranceHelper
             else if(!string.IsNullOrEmpty(jqxbaodanNo))
             {
                 url = string.Format(url, jqxbaodanNo.Substring(1, 4), jqxbaodanNo);
+            }
+            else
+            {
+                return string.Empty;
             }
             return HttpUtil.WebGet(url, "gbk");
         }
@@ -101,6 +105,10 @@ namespace InsuranceHelper
             {
                 url = string.Format(url, jqxbaodanNo.Substring(1, 4));
                 param = string.Format(param, jqxbaodanNo.Substring(1, 4), jqxbaodanNo);
+            }
+            else
+            {
+                return string.Empty;
             }
             return post(url, param, "application/x-www-form-urlencoded");
         }
@@ -165,7 +173,7 @@ namespace InsuranceHelper
             {
                 param = string.Format(param, policyNo, man, car);
                 html = post(url, param, "application/x-www-form-urlencoded");
-                return parse(html, url, param);
+                return parse(html, url);
             }
             else if (datetime != null)
             {
@@ -239,14 +247,18 @@ namespace InsuranceHelper
                 {
                     // This template is the page-2-onward form: PageNum takes the page index, and
                     // the @ tokens are filled from the first response. @param becomes both date
-                    // bounds, so it expects a date string; the search-by-number path passes the
-                    // whole form string here instead.
+                    // bounds, so it expects a date string; the search by number, holder or plate
+                    // passes none and keeps the first response's own WherePart instead.
                     string preUrl = "intPage=15&PageNum={0}&PageCount=@pageCount&WherePart=(  RiskCode= '0501'  OR  RiskCode= '0590' )  AND InputDate BETWEEN DATE'@param' AND DATE'@param'  and ( 1=0   OR (UnderWriteFlag!='4' AND startdate>Sysdate AND SUBSTR(OthFlag,4,1)='0' AND SUBSTR(OthFlag,3,1)='0' AND exists (select 1 from prpjpayrefrec where prpcmain.policyno=prpjpayrefrec.certino AND prpjpayrefrec.serialno='1' AND prpjpayrefrec.certitype='P' ))  OR (UnderWriteFlag!='4' And startdate<Sysdate And enddate>Sysdate AND SUBSTR(OthFlag,4,1)='0' AND SUBSTR(OthFlag,3,1)='0' AND exists (select 1 from prpjpayrefrec where prpcmain.policyno=prpjpayrefrec.certino AND prpjpayrefrec.serialno='1' AND prpjpayrefrec.certitype='P' ))  )  AND ((((( ( prpcmain.ComCode = '@code' ) )) OR (((prpcmain.OperatorCode = '@handlecode')) OR ((prpcmain.Handler1Code = '@operatecode')) OR ((prpcmain.HandlerCode = '@operatecode')))))) Order By InputDate DESC&Personal=1";
                     preUrl = preUrl.Replace("@param", param);
                     preUrl = preUrl.Replace("@pageCount", pageCount);
                     preUrl = preUrl.Replace("@code", code);
                     preUrl = preUrl.Replace("@operatecode", hand1code);
                     preUrl = preUrl.Replace("@handlecode", operaroCode);
+                    if (param == string.Empty)
+                    {
+                        preUrl = "intPage=15&PageNum={0}&PageCount=" + pageCount + "&WherePart=" + wherePart + "&Personal=1";
+                    }
                     // Later pages go to the same host the first query used.
                     string url = "http://" + new Uri(htmlUrl).Authority + "/prpall/0501/cb/UIPolicy0501QueryList.jsp";
                     for (int i = 2; i <= intpageCount; i++)

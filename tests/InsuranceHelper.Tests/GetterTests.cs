@@ -106,7 +106,7 @@ namespace InsuranceHelper.Tests
         public void ZJ_PolicyListPage()
         {
             Reply("prpall/UICentralControl", "<html><body><input name='PageCount' value='2'>" +
-                "<input name='WherePart' value=\"prpcmain.ComCode = '32' prpcmain.OperatorCode = 'A1' prpcmain.Handler1Code = 'H1'\"><table>" +
+                "<input name='WherePart' value=\"prpcmain.PolicyNo = 'P0501ZJ002' AND prpcmain.ComCode = '32' prpcmain.OperatorCode = 'A1' prpcmain.Handler1Code = 'H1'\"><table>" +
                 "<tr><td>保单号</td></tr>" +
                 "<tr><td>P0590ZJ001</td><td>x</td><td>苏A12345</td><td></td><td></td><td></td><td></td><td>2026-12-07</td></tr>" +
                 "<tr><td>P0501ZJ002</td><td>x</td><td>苏A12345</td><td></td><td></td><td></td><td></td><td>2026-12-07</td></tr>" +
@@ -114,13 +114,27 @@ namespace InsuranceHelper.Tests
             Reply("prpall/0501/cb/UIPolicy0501QueryList.jsp", "<html><body><table><tr><td>保单号</td></tr>" +
                 "<tr><td>P0501ZJ003</td><td>x</td><td>苏A12345</td><td></td><td></td><td></td><td></td><td>2026-12-06</td></tr>" +
                 "<tr><td>共3条</td></tr></table></body></html>");
-            var rows = Query("zj", "", "苏A12345", "", null);
+            var rows = Query("zj", "", "", "P0501ZJ002", null);
             Row(rows[0], "P0590ZJ001", "苏A12345", "2026-12-07", "1");
             Row(rows[1], "P0501ZJ002", "苏A12345", "2026-12-07", "0");
-            // the second page comes from the same portal, with the first page's operator and handler
             Row(rows[2], "P0501ZJ003", "苏A12345", "2026-12-06", "0");
+            // the second page comes from the same portal; by number it keeps the first page's filter
             Assert.Contains(portal.Server.Log, l => l.StartsWith("POST /prpall/0501/cb/UIPolicy0501QueryList.jsp") &&
-                l.Contains("PageNum=2") && l.Contains("OperatorCode = 'A1'") && l.Contains("Handler1Code = 'H1'"));
+                l.Contains("PageNum=2") && l.Contains("prpcmain.PolicyNo = 'P0501ZJ002'") && !l.Contains("InputDate BETWEEN"));
+            // by date it asks for that day, with the first page's operator and handler
+            Query("zj", "", "", "", new DateTime(2026, 12, 7));
+            Assert.Contains(portal.Server.Log, l => l.StartsWith("POST /prpall/0501/cb/UIPolicy0501QueryList.jsp") &&
+                l.Contains("DATE'2026-12-07' AND DATE'2026-12-07'") && l.Contains("OperatorCode = 'A1')") && l.Contains("Handler1Code = 'H1')"));
+        }
+
+        [Fact]
+        public void BH_ZJ_OnlyAnApplicationNumberAsksThePortalForNothing()
+        {
+            MyApplication.CurInsCompInfo = new InsCompInfo { ClientCode = "bh", Proxy = "" };
+            Assert.Equal("", BaoDanGetterBH.getBaoDanHtml4BH(portal.Host, "T2026001", "", ""));
+            Assert.Equal("", BaoDanGetterZJ.getDetailInfo(portal.Host, "T2026001", "", ""));
+            Assert.Equal("", BaoDanGetterZJ.getDateInfo(portal.Host, "T2026001", "", ""));
+            Assert.Empty(portal.Server.Log);
         }
     }
 }
