@@ -62,8 +62,7 @@ namespace InsuranceHelper
             if (CompAndChannelResponse == null || CompAndChannelResponse.Length == 0)
             {
                 // This runs only when no list was preset or the last one came back empty. Refresh
-                // keeps CompAndChannelResponse, so after a successful load it re-renders the
-                // cached list without downloading.
+                // clears CompAndChannelResponse, so it always downloads the list again.
                 WebServiceUtil util = new WebServiceUtil(serviceUrl);
                 CompAndChannelResponse = util.DownloadInsCompanyInfo(manId, compCode);
                 // On failure the status panel stays up with the service message, OK stays
@@ -291,7 +290,7 @@ namespace InsuranceHelper
                 channelListBox.Items.Clear();
 
                 // A company with no channels disables OK and shows the reason in the status panel.
-                // The channel list stays empty.
+                // The channel list stays empty. A company with channels hides it and enables OK.
                 if (chlResponses == null || chlResponses.Length == 0)
                 {
                     plStatus.Visible = true;
@@ -299,6 +298,8 @@ namespace InsuranceHelper
                     lbStatus.Text = "渠道获取为空, 请点击刷新, 并检查业务平台后台设置";
                     return;
                 }
+                plStatus.Visible = false;
+                btnOk.Enabled = true;
 
                 for (int i = 0; i < chlResponses.Length; i++)
                 {
@@ -495,6 +496,7 @@ namespace InsuranceHelper
             channelListBox.Items.Clear();
             // This is cleared so an earlier choice is not returned after a refresh.
             InsCompInfo = null;
+            CompAndChannelResponse = null;
 
             thread_getCompany = new Thread(new ThreadStart(() => onLoadCompInfoList()));
             thread_getCompany.IsBackground = true;

@@ -102,6 +102,11 @@ namespace InsuranceHelper.Tests
                 sel.Companies.SelectedIndex = 5;
                 UI.Pump(() => sel.Channels.Items.Count == 0 && sel.Status.Text.StartsWith("渠道获取为空"));
                 Assert.False(sel.Ok.Enabled);
+                // a company with channels after it can be chosen again
+                sel.Companies.SelectedIndex = 3;
+                UI.Pump(() => sel.Channels.Items.Count == 1);
+                Assert.True(sel.Ok.Enabled);
+                Assert.False(UI.Find<FlowLayoutPanel>(sel.Form, "plStatus").Visible);
             }
         }
 
@@ -111,6 +116,18 @@ namespace InsuranceHelper.Tests
             using (var sel = new Selector("http://127.0.0.1:1/none", false))
             {
                 UI.Pump(() => sel.Status.Text.StartsWith("连接业务平台失败"));
+                Assert.False(sel.Ok.Enabled);
+            }
+            // 刷新 after a load asks the platform again, and finds it down
+            int port = Servers.FreePort();
+            var platform = new PlatformServer.Program(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "platform-data.json"));
+            platform.Start();
+            using (var sel = new Selector("http://127.0.0.1:" + port + "/compClientService"))
+            {
+                platform.Stop();
+                UI.Invoke(sel.Form, "lbRefresh_LinkClicked", sel.Form, null);
+                UI.Pump(() => sel.Status.Text.StartsWith("连接业务平台失败"));
+                Assert.Empty(sel.Companies.Items);
                 Assert.False(sel.Ok.Enabled);
             }
         }
