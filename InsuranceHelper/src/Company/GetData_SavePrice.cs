@@ -563,14 +563,14 @@ setTimeout(function () {
 
                         var inquiryCvrgManuals = null;//人工报价自选险别
                         var inquiryManual = new Object();//  人工报价的询价单基础信息
-                        inquiryManual.palteNo = mainDoc.getElementById('prpCitemCar.licenseNo').value; //车牌号
+                        inquiryManual.plateNo = mainDoc.getElementById('prpCitemCar.licenseNo').value; //车牌号
                         inquiryManual.lastyearInsuranceCompany = '';//上年投保的保险公司编码
                         inquiryManual.insuranceCvrgType = '';//投保险种类型 1 按上年投保，2自选
                         var voteInsurance = new Object();//投保人
                         var recognizee = new Object();//被保人
 
                         var inquiryTargetManual = new Object();//人工报价的标的信息
-                        inquiryTargetManual.palteNo = mainDoc.getElementById('prpCitemCar.licenseNo').value;   //车牌号
+                        inquiryTargetManual.plateNo = mainDoc.getElementById('prpCitemCar.licenseNo').value;   //车牌号
 
                         inquiryTargetManual.frmNo = mainDoc.getElementById('prpCitemCar.frameNo').value; //车架号
                         inquiryTargetManual.engNo = mainDoc.getElementById('prpCitemCar.engineNo').value; //发动机号
