@@ -28,8 +28,8 @@ namespace InsuranceHelper
             var win = ((DispHTMLDocument)doc).parentWindow;
             // This replaces the page's global printVouchers. It only takes the first selected row,
             // allows at most two rows merged, and those two must be one compulsory and one
-            // commercial policy. It then opens policyprint.jsp without arguments, and printForBBW
-            // fills in the data on that page.
+            // commercial policy. It then opens policyprint.jsp without arguments, leaving the
+            // modal's argument (with the merged numbers) on window.attrNode for printForBBW.
             win.execScript(
                 @"
 !function () {
@@ -118,6 +118,7 @@ namespace InsuranceHelper
                 plyNo = linkedPly;
             }
             //helper.showModal('/pcis/core/jsp/vch/print/policyprint.jsp', appNo + '###' + plyNo + '###' + prodNo + '###' + 'list' + '###' + prnNo + '###' + manualMrk + '###' + appNme + '###' + insuredNme + '###' + nVat, 700, 400, true, '');
+            window.attrNode = appNo + '###' + plyNo + '###' + prodNo + '###' + 'list' + '###' + prnNo + '###' + manualMrk + '###' + appNme + '###' + insuredNme + '###' + nVat;
             window.open('/pcis/core/jsp/vch/print/policyprint.jsp');
             //document.getElementById('filter_policy.app_auditing_DW_CSlsNme').value=appNo + '###' + plyNo + '###' + prodNo + '###' + 'list' + '###' + prnNo + '###' + manualMrk + '###' + appNme + '###' + insuredNme + '###' + nVat;
         }
@@ -226,11 +227,11 @@ namespace InsuranceHelper
             if (!MyApplication.CustomizeInfo.AllowPrintJS)
                 return;
             var win = ((DispHTMLDocument)doc).parentWindow;
-            // The script builds the '###'-joined attribute string the print page expects, puts it
-            // on window.attrNode before calling init(), and then replaces the print button's click
-            // handler. The handler first passes the application number, policy number, insurance
-            // type ('1' when the product name contains 交, else '0') and print serial number to the
-            // workstation. Only after that does it run the portal's plyprint.
+            // The script takes the '###'-joined attribute string the print page expects from the
+            // opener, puts it on window.attrNode before calling init(), and then replaces the print
+            // button's click handler. The handler first passes the application number, policy
+            // number, insurance type ('1' when the product name contains 交, else '0') and print
+            // serial number to the workstation. Only after that does it run the portal's plyprint.
             win.execScript(
             @"
 !function () {
@@ -246,7 +247,7 @@ namespace InsuranceHelper
     var insuredNme = selectData[0].dataObj.selectSingleNode('attribute[@name =\'CInsuredNme\']').text;//被保人
     var nVat = selectData[0].dataObj.selectSingleNode('attribute[@name =\'NVat\']').text;//增值税
 
-    var attrNode = appNo + '###' + plyNo + '###' + prodNo + '###' + 'list' + '###' + prnNo + '###' + manualMrk + '###' + appNme + '###' + insuredNme + '###' + nVat;
+    var attrNode = window.opener.attrNode;
     window.attrNode = attrNode;
     init();
 
