@@ -49,7 +49,7 @@ namespace InsuranceHelper
                 case "lb": AddButtonForLB(doc); break;
                 case "fdcx": AddButtonForFD(doc); break;
                 case "zscx": AddButtonForZS(doc); break;
-                case "xzhlh": AddButtonForXZHLH(doc); break;
+                case "xzhlh": AddButtonForXZHLH(doc); printForXZHLH(doc); break;
                 case "dd": AddButtonForDD(doc); break;
                 case "xa": AddButtonForXA(doc); break;
                 case "hxbx": AddButtonForHX(doc); break;

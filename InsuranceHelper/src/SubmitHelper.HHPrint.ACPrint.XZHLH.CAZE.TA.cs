@@ -385,7 +385,8 @@ namespace InsuranceHelper
             IHTMLWindow2 window = doc.parentWindow;
             // The window.runed122 flag makes the script run once per window, even when the
             // document-complete handling fires again. The interval keeps running every 2000 ms for
-            // as long as the page is open.
+            // as long as the page is open. The print button's own handler is kept on the button
+            // the first time, and the new handler runs it before it hands the numbers on.
             window.execScript(@"
 !function () {
     if (!window.runed122) {
@@ -421,6 +422,7 @@ namespace InsuranceHelper
                 }
             }
         }
+        var printClick = Btn.printClick || (Btn.printClick = Btn.onclick);
         Btn.onclick = function () {
             var tbdNo = '';
             var bdNo = frame.document.getElementsByClassName('control-label text-right')[1].nextElementSibling.innerText;
@@ -429,7 +431,7 @@ namespace InsuranceHelper
                 alert('您未输入印刷流水号，不能体验打印抓单功能！');
                 return;
             }
-            eclick_0_printBtn40el44index41;
+            printClick.call(Btn);
             window.top.myExtension.Submit2(tbdNo, bdNo, insType, printNo);
         }
     }

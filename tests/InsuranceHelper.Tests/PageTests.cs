@@ -40,6 +40,9 @@ namespace InsuranceHelper.Tests
                 // another insurer's page is left alone
                 var other = Frame(Load(win, "ac", "ya/index.html"), 1, 1);
                 Assert.Null(other.getElementById("bxzsjs"));
+
+                // xzhlh's 单证打印查询 page gets the print hook, which runs the button's own handler
+                Assert.Contains("printClick.call(Btn);", Load(win, "xzhlh", "xzhlh/printer.html").body.innerHTML);
             }
         }
 
